@@ -1,0 +1,24 @@
+using UnityEngine;
+
+[System.Serializable]
+public class creator : MonoBehaviour
+{
+    public GameObject thePrefab;
+
+    public void Start()
+    {
+        // thePrefab must be assigned; Start runs once, spawning one copy.
+        GameObject clone = (GameObject)Instantiate(thePrefab, transform.position, transform.rotation);
+    }
+
+    public void Update()
+    {
+
+    }
+
+    public void Main()
+    {
+
+    }
+
+}

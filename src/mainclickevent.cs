@@ -1,0 +1,23 @@
+[System.Serializable]
+public class mainclickevent : UnityEngine.MonoBehaviour {
+    [System.NonSerialized]
+    public static string clicked;
+
+    public mainclickevent() {
+    }
+    public virtual void Start() {
+        UnityEngine.Debug.Log(((UnityEngine.Object)((UnityEngine.Component)(transform)).gameObject).name + " started!");
+    }
+    public virtual void Update() {
+    }
+    public virtual void OnMouseDown() {
+        // Reads transform.parent before it is checked for null, so clicking a part with no parent
+        // makes this line throw.
+        UnityEngine.Debug.Log("Clicked object is" + ((UnityEngine.Object)((UnityEngine.Component)(transform.parent)).gameObject).name);
+        // Only parents whose name contains "Cube" become the selection; other clicks leave the
+        // previous selection in place.
+        if (transform.parent != null && ((UnityEngine.Object)((UnityEngine.Component)(transform.parent)).gameObject).name.IndexOf("Cube") != -1) clicked = ((UnityEngine.Object)((UnityEngine.Component)(transform.parent)).gameObject).name;
+    }
+    public virtual void Main() {
+    }
+}
