@@ -1,0 +1,83 @@
+// The host's part for the tests: a fresh engine for each test, frames, and taps and drags given
+// in GUI pixels (origin top-left), as a player's finger would give them.
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public abstract class SceneTest
+{
+	protected SceneTest()
+	{
+		Engine.Reset();
+	}
+
+	protected static void Frames(int count)
+	{
+		for (int i = 0; i < count; i++)
+		{
+			Engine.RunFrame();
+		}
+	}
+
+	protected static void PointAt(float x, float y)
+	{
+		Input.mousePosition = new Vector3(x, Screen.height - y, 0);
+	}
+
+	/// <summary>
+	/// Button down for one frame, up for the next, and a few frames after.
+	/// </summary>
+	protected static void Tap(float x, float y)
+	{
+		PointAt(x, y);
+		Input.buttonHeld = true;
+		Engine.RunFrame();
+		Input.buttonHeld = false;
+		Frames(3);
+	}
+
+	/// <summary>
+	/// Presses at (x, y), moves (dx, dy) a frame for the given number of frames, then lets go.
+	/// </summary>
+	protected static void Drag(float x, float y, float dx, float dy, int steps)
+	{
+		PointAt(x, y);
+		Input.buttonHeld = true;
+		Engine.RunFrame();
+		for (int i = 1; i <= steps; i++)
+		{
+			PointAt(x + dx * i, y + dy * i);
+			Engine.RunFrame();
+		}
+		Input.buttonHeld = false;
+		Engine.RunFrame();
+	}
+
+	protected static string[] Drawn()
+	{
+		return GUI.controls.Select(control => control.content).ToArray();
+	}
+
+	/// <summary>
+	/// What the run wrote through Debug.Log.
+	/// </summary>
+	protected static string Logged(Action run)
+	{
+		TextWriter console = Console.Out;
+		StringWriter log = new StringWriter();
+		Console.SetOut(log);
+		try
+		{
+			run();
+		}
+		finally
+		{
+			Console.SetOut(console);
+		}
+		return log.ToString();
+	}
+}
