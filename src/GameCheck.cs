@@ -710,41 +710,42 @@ public class GameCheck : MonoBehaviour
 	/// Tries four view/target pairings in order and returns true on the first pair where both views
 	/// match. The first pair is yx against target with yz against target2. The second is yz against
 	/// mirrored target2 with yx against target. The third and fourth repeat this with the roles of
-	/// target and target2 swapped. Every check is passed width and height, never width2 or height2.
+	/// target and target2 swapped. Each check is passed the row count, then the column count, of
+	/// the target it compares with: height and width for target, height2 and width2 for target2.
 	/// </summary>
 	public static bool checkAll()
 	{
-		if (checkYX(width, height))
+		if (checkYX(height, width))
 		{
 			Debug.Log("YX checked");
-			if (checkYZ(width, height))
+			if (checkYZ(height2, width2))
 			{
 				return true;
 			}
 		}
 		// Mirrored side view, paired with the plain front view.
-		if (checkYZrev(width, height))
+		if (checkYZrev(height2, width2))
 		{
 			Debug.Log("checkyzrev checked");
-			if (checkYX(width, height))
+			if (checkYX(height, width))
 			{
 				return true;
 			}
 		}
 		// Tries target2 as the front shape and target as the side shape.
-		if (checkYX2(width, height))
+		if (checkYX2(height2, width2))
 		{
 			Debug.Log("YX2 checked");
-			if (checkYZ2(width, height))
+			if (checkYZ2(height, width))
 			{
 				return true;
 			}
 		}
 		// Tries mirrored target as the side shape, paired with yx against target2.
-		if (checkYZ2rev(width, height))
+		if (checkYZ2rev(height, width))
 		{
 			Debug.Log("YZ2 checked");
-			if (checkYX2(width, height))
+			if (checkYX2(height2, width2))
 			{
 				return true;
 			}

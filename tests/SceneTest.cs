@@ -57,6 +57,46 @@ public abstract class SceneTest
 		Engine.RunFrame();
 	}
 
+	/// <summary>
+	/// A piece as a level scene holds it: &lt;name&gt;/Cube/SubCube1..n at the given cells with
+	/// colliders, renderers and mainclickeventhandler, Smoke and Sparkle under Cube, and the ghost
+	/// &lt;name&gt;/Cube_temp/SubCube1..n on the same cells with trigger colliders and
+	/// collidereventhandler.
+	/// </summary>
+	protected static GameObject Piece(string name, params Vector3[] cells)
+	{
+		GameObject piece = new GameObject(name);
+		Transform cube = Child(piece.transform, "Cube");
+		Transform ghost = Child(piece.transform, "Cube_temp");
+		Child(cube, "Smoke").gameObject.AddComponent<ParticleSystem>();
+		Child(cube, "Sparkle").gameObject.AddComponent<ParticleSystem>();
+		for (int i = 0; i < cells.Length; i++)
+		{
+			Transform real = Child(cube, "SubCube" + (i + 1));
+			real.position = cells[i];
+			real.gameObject.AddComponent<Collider>();
+			real.gameObject.AddComponent<Renderer>();
+			real.gameObject.AddComponent<mainclickeventhandler>();
+			Transform probe = Child(ghost, "SubCube" + (i + 1));
+			probe.position = cells[i];
+			probe.gameObject.AddComponent<Collider>().isTrigger = true;
+			probe.gameObject.AddComponent<collidereventhandler>();
+		}
+		return piece;
+	}
+
+	protected static Transform Child(Transform parent, string name)
+	{
+		Transform child = new GameObject(name).transform;
+		child.parent = parent;
+		return child;
+	}
+
+	protected static Vector3 Cell(float x, float y, float z)
+	{
+		return new Vector3(x, y, z);
+	}
+
 	protected static string[] Drawn()
 	{
 		return GUI.controls.Select(control => control.content).ToArray();
