@@ -25,7 +25,7 @@ namespace UnityEngine
 		public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
 		public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
 
-		internal float magnitude
+		public float magnitude
 		{
 			get { return (float)Math.Sqrt(x * x + y * y + z * z); }
 		}

@@ -58,6 +58,25 @@ public abstract class SceneTest
 	}
 
 	/// <summary>
+	/// The level screen's objects as the start builds them (camera, floor, GameCheck, joysticks).
+	/// </summary>
+	protected static void Level(string name)
+	{
+		Application.loadedLevelName = name;
+		Program.BuildLevel(name);
+	}
+
+	protected static Vector3 At(string path)
+	{
+		return GameObject.Find(path).transform.position;
+	}
+
+	protected static void Near(Vector3 expected, Vector3 actual)
+	{
+		Assert.True((expected - actual).magnitude < 0.01f, "expected " + expected + " but was " + actual);
+	}
+
+	/// <summary>
 	/// A piece as a level scene holds it: &lt;name&gt;/Cube/SubCube1..n at the given cells with
 	/// colliders, renderers and mainclickeventhandler, Smoke and Sparkle under Cube, and the ghost
 	/// &lt;name&gt;/Cube_temp/SubCube1..n on the same cells with trigger colliders and
