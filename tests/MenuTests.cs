@@ -43,6 +43,27 @@ public class MenuTests : SceneTest
 	}
 
 	[Fact]
+	public void ChallengeBrowserStopsAtLockedPageFiveGoesBackRightwardAndWideScreenShowsOnlyTheBox()
+	{
+		challangesscript browser = new GameObject("Menu").AddComponent<challangesscript>();
+		browser.pageNumber = 1;
+		Frames(1);
+		for (int drag = 0; drag < 5; drag++)
+		{
+			Drag(640, 750, -10, 0, 6);
+		}
+		Assert.Equal(5, browser.pageNumber);
+		Assert.Equal(3, Drawn().Count(text => text == "LOCKED"));
+		Drag(640, 750, 10, 0, 6);
+		Assert.Equal(new[] { "AIRPLANE", "ELEPHANT", "ARROW" }, Drawn().Intersect(new[] { "AIRPLANE", "ELEPHANT", "ARROW", "LOCKED" }).ToArray());
+		Screen.width = 1800;
+		Screen.height = 600;
+		Frames(1);
+		Assert.Equal("Box", GUI.controls[0].kind);
+		Assert.DoesNotContain(GUI.controls, control => control.kind == "Button");
+	}
+
+	[Fact]
 	public void AlternateGridTurnsToLockedPagesByRightwardDragUpToThree()
 	{
 		challangesscript1 grid = new GameObject("Menu").AddComponent<challangesscript1>();

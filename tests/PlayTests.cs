@@ -113,6 +113,12 @@ public class PlayTests : SceneTest
 		Drag(192, 608, 40, 0, 3);
 		Frames(10);
 		Near(Cell(5, 0, 3), At("A_Cube/Cube/SubCube1"));
+		Screen.width = 800;
+		Frames(1);
+		Rect knob = GameObject.Find("leftjoystick").guiTexture.pixelInset;
+		Rect ring = GameObject.Find("leftjoystick/circle").guiTexture.pixelInset;
+		Assert.Equal((60f, 60f, 120f), (knob.x, knob.y, knob.width));
+		Assert.Equal((30f, 30f, 180f), (ring.x, ring.y, ring.width));
 	}
 
 	[Fact]

@@ -26,6 +26,16 @@ public class SolveCheckTests : SceneTest
 	}
 
 	[Fact]
+	public void ArrowMirroredAndElsewhereOnTheBoardIsSolved()
+	{
+		Application.loadedLevelName = "arrow";
+		(int x, int z)[] cells = { (1, 0), (0, 1), (1, 1), (2, 1), (0, 2), (1, 2), (2, 2), (2, 3), (3, 3) };
+		Piece(GameCheck.ComponentList[1], Layers(3, cells.Select(c => (c.x + 4, 8 - c.z)).ToArray()).ToArray());
+		GameCheck.restartit();
+		Assert.True(GameCheck.checkAll());
+	}
+
+	[Fact]
 	public void SnakeWhoseFrontAndSideTargetsDifferInSizeIsSolved()
 	{
 		Application.loadedLevelName = "snake";
