@@ -3,11 +3,6 @@ using Xunit;
 
 public class ClickMoveTests : SceneTest
 {
-	static void Click(string name)
-	{
-		GameObject.Find(name).SendMessage("OnMouseDown");
-	}
-
 	static GameObject Buttons<T>(params string[] names) where T : MonoBehaviour, new()
 	{
 		GameObject last = null;

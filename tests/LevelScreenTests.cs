@@ -19,7 +19,7 @@ public class LevelScreenTests : SceneTest
 		Piece("B_Cube", Cell(0, 0, 0));
 		Frames(1);
 		leftjoystick.totaltime = 74.5;
-		GameObject.Find("B_Cube/Cube/SubCube1").SendMessage("OnMouseDown");
+		Click("B_Cube/Cube/SubCube1");
 		Drag(192, 608, 40, 0, 3);
 		Frames(10);
 		Assert.True((bool)leftjoystick.gameOver);
@@ -36,31 +36,31 @@ public class LevelScreenTests : SceneTest
 		Assert.Contains("The Best time: 01:15", Drawn());
 	}
 
-	static void Win(double seconds)
+	/// <summary>
+	/// Wins level cube in that time, taps the success screen and gives the best time then saved.
+	/// </summary>
+	static string Win(double seconds)
 	{
 		Level("cube");
 		Frames(1);
 		leftjoystick.totaltime = seconds;
 		leftjoystick.gameOver = true;
 		Tap(640, 400);
+		return PlayerPrefs.GetString("cubemin", "") + ":" + PlayerPrefs.GetString("cubesec", "");
 	}
 
 	[Fact]
 	public void BestTimeIsSavedWhenNoneOrWorseAndKeptWhenBetter()
 	{
-		Win(125);
-		Assert.Equal("02:05", PlayerPrefs.GetString("cubemin", "") + ":" + PlayerPrefs.GetString("cubesec", ""));
+		Assert.Equal("02:05", Win(125));
 		PlayerPrefs.SetString("cubemin", "03");
 		PlayerPrefs.SetString("cubesec", "00");
-		Win(125);
-		Assert.Equal("02:05", PlayerPrefs.GetString("cubemin", "") + ":" + PlayerPrefs.GetString("cubesec", ""));
+		Assert.Equal("02:05", Win(125));
 		PlayerPrefs.SetString("cubesec", "10");
-		Win(125);
-		Assert.Equal("02:05", PlayerPrefs.GetString("cubemin", "") + ":" + PlayerPrefs.GetString("cubesec", ""));
+		Assert.Equal("02:05", Win(125));
 		PlayerPrefs.SetString("cubemin", "01");
 		PlayerPrefs.SetString("cubesec", "59");
-		Win(125);
-		Assert.Equal("01:59", PlayerPrefs.GetString("cubemin", "") + ":" + PlayerPrefs.GetString("cubesec", ""));
+		Assert.Equal("01:59", Win(125));
 	}
 
 	[Fact]

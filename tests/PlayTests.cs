@@ -16,7 +16,7 @@ public class PlayTests : SceneTest
 
 	static void Select(string piece)
 	{
-		GameObject.Find(piece + "/Cube/SubCube1").SendMessage("OnMouseDown");
+		Click(piece + "/Cube/SubCube1");
 	}
 
 	[Fact]
@@ -25,7 +25,7 @@ public class PlayTests : SceneTest
 		Piece("A_Cube", Cell(2, 0, 2), Cell(3, 0, 2));
 		Piece("B_Cube", Cell(6, 0, 6));
 		Frames(1);
-		GameObject.Find("A_Cube/Cube/SubCube2").SendMessage("OnMouseDown");
+		Click("A_Cube/Cube/SubCube2");
 		Assert.Equal("A_Cube", mainclickeventhandler.clicked);
 		Assert.True(Playing("A_Cube/Cube/Smoke"));
 		Assert.Equal("materials/kutusecili", Texture("A_Cube/Cube/SubCube1"));

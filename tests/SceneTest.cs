@@ -41,6 +41,14 @@ public abstract class SceneTest
 	}
 
 	/// <summary>
+	/// A click on a 3D object, which the host delivers as the engine's picking would.
+	/// </summary>
+	protected static void Click(string path)
+	{
+		GameObject.Find(path).SendMessage("OnMouseDown");
+	}
+
+	/// <summary>
 	/// Presses at (x, y), moves (dx, dy) a frame for the given number of frames, then lets go.
 	/// </summary>
 	protected static void Drag(float x, float y, float dx, float dy, int steps)
