@@ -113,8 +113,9 @@ public partial class challangesscript1 : MonoBehaviour {
 			int offset = 20;
 			for (int i = 0; i < 2; ++i) {
 				for (int j = 0; j < 6; ++j) {
-					// The button's result is not read, so these tiles do not load levels.
-					GUI.Button ( new Rect ( ((float)(challangeswidth * j + offset)), ((float)(( (height) / 2 - offset * 4 ) * i + offset)), ((float)(width / 6 - offset * 2)), ((float)((height) / 2 - offset * 6)) ), string.Empty );
+					// A tap on the tile loads the level named by the lower-cased tile name.
+					if ( GUI.Button ( new Rect ( ((float)(challangeswidth * j + offset)), ((float)(( (height) / 2 - offset * 4 ) * i + offset)), ((float)(width / 6 - offset * 2)), ((float)((height) / 2 - offset * 6)) ), string.Empty ) )
+					Application.LoadLevel ( challangesname [i, j].ToLower () );
 					GUI.Label ( new Rect ( ((float)(challangeswidth * j + offset)), ((float)(( (height) / 2 - offset * 4 ) * i + offset)), ((float)(challangeswidth - offset * 2)), ((float)(challangesheight - offset * 2)) ), challangesname [i, j] );
 					// The picture is square, 40 pixels smaller than the column.
 					GUI.Label ( new Rect ( ((float)(challangeswidth * j + offset)), ((float)(( (height) / 2 - offset * 4 ) * i + offset + challangesheight - offset * 2)), ((float)(challangeswidth - 40)), ((float)(challangeswidth - 40)) ), challanges [i, j] );
