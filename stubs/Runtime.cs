@@ -17,10 +17,15 @@ namespace UnityEngine
 
 		/// <summary>
 		/// Takes effect at the end of the frame: every object goes and the host's loader builds
-		/// the level.
+		/// the level. A level that doesn't exist is logged and the current one stays.
 		/// </summary>
 		public static void LoadLevel(string name)
 		{
+			if (Engine.Levels != null && Array.IndexOf(Engine.Levels, name) < 0)
+			{
+				Debug.Log("Level '" + name + "' couldn't be loaded: it is not one of the game's levels");
+				return;
+			}
 			Engine.pendingLevel = name;
 		}
 

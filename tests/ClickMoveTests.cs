@@ -17,31 +17,29 @@ public class ClickMoveTests : SceneTest
 	[Fact]
 	public void InWorldButtonsMoveGhostInStepsThenPieceOneMoveAtATime()
 	{
-		Application.loadedLevelName = "cube";
-		Piece("A_Cube", Cell(2, 0, 2), Cell(3, 0, 2));
-		Piece("B_Cube", Cell(1, 0, 1));
-		Buttons<navigationeventhandler>("Up", "Left", "RotateLeft");
+		Level("cube");
+		Buttons<navigationeventhandler>("Up", "Left", "RotateRight");
 		Frames(1);
-		Click("A_Cube/Cube/SubCube1");
-		Click("Left");
+		Click("V_Cube/Cube/SubCube1");
+		Click("Up");
 		Frames(4);
-		Near(Cell(2, 0, 1.5f), At("A_Cube/Cube_temp/SubCube1"));
-		Near(Cell(2, 0, 2), At("A_Cube/Cube/SubCube1"));
+		Near(Cell(7.5f, 0, 4), At("V_Cube/Cube_temp/SubCube1"));
+		Near(Cell(8, 0, 4), At("V_Cube/Cube/SubCube1"));
 		Frames(8);
-		Near(Cell(2, 0, 1), At("A_Cube/Cube/SubCube1"));
+		Near(Cell(7, 0, 4), At("V_Cube/Cube/SubCube1"));
 		Click("Up");
 		Frames(12);
-		Near(Cell(2, 0, 1), At("A_Cube/Cube/SubCube1"));
-		Near(Cell(2, 0, 1), At("A_Cube/Cube_temp/SubCube1"));
+		Near(Cell(7, 0, 4), At("V_Cube/Cube/SubCube1"));
+		Near(Cell(7, 0, 4), At("V_Cube/Cube_temp/SubCube1"));
 		Click("Left");
 		Frames(1);
 		Click("Left");
 		Frames(12);
-		Near(Cell(2, 0, 0), At("A_Cube/Cube/SubCube1"));
-		Click("RotateLeft");
+		Near(Cell(7, 0, 3), At("V_Cube/Cube/SubCube1"));
+		Click("RotateRight");
 		Frames(12);
-		Near(Cell(2, 0, 0), At("A_Cube/Cube/SubCube1"));
-		Near(Cell(2, 0, 1), At("A_Cube/Cube/SubCube2"));
+		Near(Cell(7, 0, 3), At("V_Cube/Cube/SubCube1"));
+		Near(Cell(7, 0, 2), At("V_Cube/Cube/SubCube2"));
 	}
 
 	[Fact]
@@ -51,11 +49,11 @@ public class ClickMoveTests : SceneTest
 		Transform ghost = new GameObject("Cube1_temp").transform;
 		for (int i = 1; i <= 2; i++)
 		{
-			Transform part = Child(real, "SubCube" + i);
+			Transform part = Program.Child(real, "SubCube" + i);
 			part.position = Cell(1 + i, 0, 2);
 			part.gameObject.AddComponent<Collider>();
 			part.gameObject.AddComponent<mainclickevent>();
-			Transform probe = Child(ghost, "SubCube" + i);
+			Transform probe = Program.Child(ghost, "SubCube" + i);
 			probe.position = Cell(1 + i, 0, 2);
 			probe.gameObject.AddComponent<Collider>().isTrigger = true;
 		}
@@ -81,8 +79,8 @@ public class ClickMoveTests : SceneTest
 	public void TestButtonsTurnCube2AboutSubCube1AndMoveItDown()
 	{
 		Transform cube = new GameObject("Cube2").transform;
-		Child(cube, "SubCube1").position = Cell(2, 0, 2);
-		Child(cube, "SubCube2").position = Cell(3, 0, 2);
+		Program.Child(cube, "SubCube1").position = Cell(2, 0, 2);
+		Program.Child(cube, "SubCube2").position = Cell(3, 0, 2);
 		Buttons<clickevent1>("Up", "Down");
 		Frames(1);
 		Click("Up");

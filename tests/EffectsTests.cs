@@ -23,8 +23,8 @@ public class EffectsTests : SceneTest
 		shapes[2].AddComponent<poscontrol2>();
 		for (int i = 0; i < 3; i++)
 		{
-			Child(shapes[i].transform, markers[i] + "_side1");
-			Child(shapes[i].transform, markers[i] + "_side2");
+			Program.Child(shapes[i].transform, markers[i] + "_side1");
+			Program.Child(shapes[i].transform, markers[i] + "_side2");
 		}
 		Frames(1);
 		for (int i = 0; i < 3; i++)
@@ -61,7 +61,7 @@ public class EffectsTests : SceneTest
 		foreach (GameObject lamp in lamps)
 		{
 			lamp.AddComponent<Collider>().isTrigger = true;
-			Child(lamp.transform, "Bulb").gameObject.AddComponent<Light>();
+			Program.Child(lamp.transform, "Bulb").gameObject.AddComponent<Light>();
 			Thing("Box", lamp.transform.position + Cell(0, 0.5f, 0)).AddComponent<Collider>();
 		}
 		Frames(1);
@@ -116,7 +116,7 @@ public class EffectsTests : SceneTest
 	{
 		GameObject prefab = Thing("Ball", Cell(0, 0, 0));
 		prefab.AddComponent<mover>().speed = 7;
-		Child(prefab.transform, "Part");
+		Program.Child(prefab.transform, "Part");
 		Thing("Creator", Cell(1, 2, 3)).AddComponent<creator>().thePrefab = prefab;
 		Frames(1);
 		Near(Cell(1, 2, 3), At("Ball(Clone)"));
@@ -140,7 +140,7 @@ public class EffectsTests : SceneTest
 	public void SmokeIsStoppedWithItsChildrenAtStart()
 	{
 		ParticleSystem smoke = Thing("Smoke", Cell(0, 0, 0)).AddComponent<ParticleSystem>();
-		ParticleSystem puff = Child(smoke.transform, "Puff").gameObject.AddComponent<ParticleSystem>();
+		ParticleSystem puff = Program.Child(smoke.transform, "Puff").gameObject.AddComponent<ParticleSystem>();
 		smoke.gameObject.AddComponent<smokecontrol>();
 		smoke.Play(true);
 		Frames(1);

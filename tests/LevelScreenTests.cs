@@ -13,13 +13,13 @@ public class LevelScreenTests : SceneTest
 		for (int x = 1; x <= 3; x++)
 			for (int y = 0; y <= 2; y++)
 				for (int z = 0; z <= 2; z++)
-					if (x != 1 || y != 0 || z != 0)
+					if (x != 1 || y != 0)
 						block.Add(Cell(x, y, z));
-		Piece("A_Cube", block.ToArray());
-		Piece("B_Cube", Cell(0, 0, 0));
+		block.InsertRange(20, new[] { Cell(0, 0, 0), Cell(0, 0, 1), Cell(0, 0, 2) });
+		Place(block);
 		Frames(1);
 		leftjoystick.totaltime = 74.5;
-		Click("B_Cube/Cube/SubCube1");
+		Click("V_Cube/Cube/SubCube1");
 		Drag(192, 608, 40, 0, 3);
 		Frames(10);
 		Assert.True((bool)leftjoystick.gameOver);

@@ -54,6 +54,11 @@ public class MenuTests : SceneTest
 		}
 		Assert.Equal(5, browser.pageNumber);
 		Assert.Equal(3, Drawn().Count(text => text == "LOCKED"));
+		Application.loadedLevelName = "challanges";
+		Engine.Levels = Program.Levels;
+		Tap(200, 300);
+		Assert.Equal("challanges", Application.loadedLevelName);
+		Assert.Equal(3, Drawn().Count(text => text == "LOCKED"));
 		Drag(640, 750, 10, 0, 6);
 		Assert.Equal(new[] { "AIRPLANE", "ELEPHANT", "ARROW" }, Drawn().Intersect(new[] { "AIRPLANE", "ELEPHANT", "ARROW", "LOCKED" }).ToArray());
 		Screen.width = 1800;
@@ -64,7 +69,7 @@ public class MenuTests : SceneTest
 	}
 
 	[Fact]
-	public void AlternateGridTurnsToLockedPagesByRightwardDragUpToThree()
+	public void AlternateGridTurnsToLockedPagesByRightwardDragUpToThreeAndLoadsTappedLevel()
 	{
 		challangesscript1 grid = new GameObject("Menu").AddComponent<challangesscript1>();
 		grid.pageNumber = 1;
@@ -76,5 +81,9 @@ public class MenuTests : SceneTest
 		Drag(100, 750, 10, 0, 20);
 		Assert.Equal(3, grid.pageNumber);
 		Assert.Equal(12, Drawn().Count(text => text == "LOCKED"));
+		new GameObject("Menu").AddComponent<challangesscript1>().pageNumber = 1;
+		Frames(1);
+		Tap(950, 150);
+		Assert.Equal("tunnel", Application.loadedLevelName);
 	}
 }

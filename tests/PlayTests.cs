@@ -22,8 +22,7 @@ public class PlayTests : SceneTest
 	[Fact]
 	public void ClickingSubCubeSelectsItsPieceAndUnmarksThePrevious()
 	{
-		Piece("A_Cube", Cell(2, 0, 2), Cell(3, 0, 2));
-		Piece("B_Cube", Cell(6, 0, 6));
+		Level("cube");
 		Frames(1);
 		Click("A_Cube/Cube/SubCube2");
 		Assert.Equal("A_Cube", mainclickeventhandler.clicked);
@@ -41,12 +40,11 @@ public class PlayTests : SceneTest
 	[Fact]
 	public void SelectedGhostEnteringAnotherPieceFlagsCollisionButNotItsOwnPiece()
 	{
-		Piece("A_Cube", Cell(2, 0, 2), Cell(3, 0, 2));
-		Piece("B_Cube", Cell(2, 0, 3));
+		Level("cube");
 		Frames(1);
 		Select("A_Cube");
 		leftjoystick.operation = guinavigationeventhandler.operation = "Up";
-		GameObject.Find("A_Cube/Cube_temp").transform.position = Cell(0, 0, 1);
+		GameObject.Find("A_Cube/Cube_temp").transform.position = Cell(0, 0, 3);
 		Frames(1);
 		Assert.True(collidereventhandler.collision_state);
 		Assert.Equal(string.Empty, leftjoystick.operation);
@@ -66,34 +64,32 @@ public class PlayTests : SceneTest
 		guinavigationeventhandler handler = buttons.AddComponent<guinavigationeventhandler>();
 		handler.sparkle = new AudioClip { name = "sparkle" };
 		handler.collide = new AudioClip { name = "collide" };
-		Piece("A_Cube", Cell(0, 0, 2), Cell(1, 0, 2));
-		Piece("B_Cube", Cell(0, 0, 4));
 		Frames(1);
-		Select("A_Cube");
-		Tap(65, 365);
-		Near(Cell(0, 0, 3), At("A_Cube/Cube/SubCube1"));
-		Assert.Equal("sparkle", sound.played.Last().name);
-		Assert.True(Playing("A_Cube/Cube/Sparkle"));
-		Assert.False(Playing("A_Cube/Cube/Smoke"));
-		Frames(10);
-		Assert.True(Playing("A_Cube/Cube/Smoke"));
-		Assert.False(Playing("A_Cube/Cube/Sparkle"));
-		Tap(65, 365);
-		Near(Cell(0, 0, 3), At("A_Cube/Cube/SubCube1"));
-		Near(At("A_Cube/Cube/SubCube1"), At("A_Cube/Cube_temp/SubCube1"));
+		Select("V_Cube");
+		Tap(95, 425);
+		Near(Cell(8, 0, 4), At("V_Cube/Cube/SubCube1"));
+		Near(Cell(9, 0, 4), At("V_Cube/Cube_temp/SubCube2"));
 		Assert.Equal("collide", sound.played.Last().name);
 		Tap(35, 425);
-		Near(Cell(0, 0, 3), At("A_Cube/Cube/SubCube1"));
-		Near(At("A_Cube/Cube/SubCube2"), At("A_Cube/Cube_temp/SubCube2"));
+		Near(Cell(7, 0, 4), At("V_Cube/Cube/SubCube1"));
+		Assert.Equal("sparkle", sound.played.Last().name);
+		Assert.True(Playing("V_Cube/Cube/Sparkle"));
+		Assert.False(Playing("V_Cube/Cube/Smoke"));
+		Frames(10);
+		Assert.True(Playing("V_Cube/Cube/Smoke"));
+		Assert.False(Playing("V_Cube/Cube/Sparkle"));
+		Tap(35, 425);
+		Near(Cell(7, 0, 4), At("V_Cube/Cube/SubCube1"));
+		Near(At("V_Cube/Cube/SubCube1"), At("V_Cube/Cube_temp/SubCube1"));
 		Assert.Equal("collide", sound.played.Last().name);
 		Tap(1245, 460);
 		Frames(10);
-		Near(Cell(0, 0, 3), At("A_Cube/Cube/SubCube1"));
-		Near(Cell(0, 0, 2), At("A_Cube/Cube/SubCube2"));
+		Near(Cell(7, 0, 4), At("V_Cube/Cube/SubCube1"));
+		Near(Cell(7, 0, 3), At("V_Cube/Cube/SubCube2"));
 		Tap(95, 425);
 		Tap(95, 425);
 		Frames(10);
-		Near(Cell(1, 0, 3), At("A_Cube/Cube/SubCube1"));
+		Near(Cell(8, 0, 4), At("V_Cube/Cube/SubCube1"));
 		Assert.Contains(GUI.controls, control => control.kind == "Box" && control.content == "00:01");
 	}
 
@@ -101,18 +97,17 @@ public class PlayTests : SceneTest
 	public void LeftJoystickDragMovesPieceByCameraYawAndKnobReturns()
 	{
 		Level("cube");
-		Piece("A_Cube", Cell(4, 0, 4), Cell(5, 0, 4));
 		Frames(1);
-		Select("A_Cube");
+		Select("P_Cube");
 		Drag(192, 608, 40, 0, 3);
 		Frames(10);
-		Near(Cell(5, 0, 4), At("A_Cube/Cube/SubCube1"));
+		Near(Cell(1, 0, 4), At("P_Cube/Cube/SubCube1"));
 		Assert.Equal(96, GameObject.Find("leftjoystick").guiTexture.pixelInset.x);
 		Assert.Equal(48, GameObject.Find("leftjoystick/circle").guiTexture.pixelInset.x);
 		Camera.main.transform.rotation = Quaternion.AngleAxis(90, Vector3.up);
 		Drag(192, 608, 40, 0, 3);
 		Frames(10);
-		Near(Cell(5, 0, 3), At("A_Cube/Cube/SubCube1"));
+		Near(Cell(1, 0, 3), At("P_Cube/Cube/SubCube1"));
 		Screen.width = 800;
 		Frames(1);
 		Rect knob = GameObject.Find("leftjoystick").guiTexture.pixelInset;
@@ -122,19 +117,22 @@ public class PlayTests : SceneTest
 	}
 
 	[Fact]
-	public void RightJoystickPushUpRaisesAndSidewaysRotates()
+	public void RightJoystickPushDownOnFloorIsRefusedUpRaisesAndSidewaysRotates()
 	{
 		Level("cube");
-		Piece("A_Cube", Cell(4, 0, 4), Cell(5, 0, 4));
 		Frames(1);
-		Select("A_Cube");
+		Select("P_Cube");
+		Drag(1088, 608, 0, 40, 3);
+		Frames(10);
+		Near(Cell(0, 0, 4), At("P_Cube/Cube/SubCube1"));
+		Near(Cell(0, 0, 4), At("P_Cube/Cube_temp/SubCube1"));
 		Drag(1088, 608, 0, -40, 3);
 		Frames(10);
-		Near(Cell(4, 1, 4), At("A_Cube/Cube/SubCube1"));
+		Near(Cell(0, 1, 4), At("P_Cube/Cube/SubCube1"));
 		Drag(1088, 608, 40, 0, 3);
 		Frames(10);
-		Near(Cell(4, 1, 4), At("A_Cube/Cube/SubCube1"));
-		Near(Cell(4, 1, 3), At("A_Cube/Cube/SubCube2"));
+		Near(Cell(0, 1, 4), At("P_Cube/Cube/SubCube1"));
+		Near(Cell(0, 1, 3), At("P_Cube/Cube/SubCube2"));
 	}
 
 	[Fact]
@@ -143,7 +141,6 @@ public class PlayTests : SceneTest
 		Level("cube");
 		Camera camera = Camera.main;
 		camera.transform.position = Cell(4.5f, 10, -5.5f);
-		GameObject.Find("Plane_floor").transform.position = Cell(4.5f, 0, 4.5f);
 		Frames(1);
 		Drag(640, 400, 10, 0, 3);
 		Assert.Equal(15, camera.transform.rotation.eulerAngles.y, 2);

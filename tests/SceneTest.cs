@@ -1,6 +1,7 @@
 // The host's part for the tests: a fresh engine for each test, frames, and taps and drags given
 // in GUI pixels (origin top-left), as a player's finger would give them.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -66,7 +67,7 @@ public abstract class SceneTest
 	}
 
 	/// <summary>
-	/// The level screen's objects as the start builds them (camera, floor, GameCheck, joysticks).
+	/// The level's objects as the start builds them (camera, floor, GameCheck, joysticks, pieces).
 	/// </summary>
 	protected static void Level(string name)
 	{
@@ -85,38 +86,20 @@ public abstract class SceneTest
 	}
 
 	/// <summary>
-	/// A piece as a level scene holds it: &lt;name&gt;/Cube/SubCube1..n at the given cells with
-	/// colliders, renderers and mainclickeventhandler, Smoke and Sparkle under Cube, and the ghost
-	/// &lt;name&gt;/Cube_temp/SubCube1..n on the same cells with trigger colliders and
-	/// collidereventhandler.
+	/// Puts the level's sub-cubes, each real one with its ghost, on the given cells in turn: the
+	/// pieces in GameCheck.ComponentList's order, each from SubCube1.
 	/// </summary>
-	protected static GameObject Piece(string name, params Vector3[] cells)
+	protected static void Place(IEnumerable<Vector3> cells)
 	{
-		GameObject piece = new GameObject(name);
-		Transform cube = Child(piece.transform, "Cube");
-		Transform ghost = Child(piece.transform, "Cube_temp");
-		Child(cube, "Smoke").gameObject.AddComponent<ParticleSystem>();
-		Child(cube, "Sparkle").gameObject.AddComponent<ParticleSystem>();
-		for (int i = 0; i < cells.Length; i++)
+		IEnumerator<Vector3> cell = cells.GetEnumerator();
+		foreach (string piece in GameCheck.ComponentList)
 		{
-			Transform real = Child(cube, "SubCube" + (i + 1));
-			real.position = cells[i];
-			real.gameObject.AddComponent<Collider>();
-			real.gameObject.AddComponent<Renderer>();
-			real.gameObject.AddComponent<mainclickeventhandler>();
-			Transform probe = Child(ghost, "SubCube" + (i + 1));
-			probe.position = cells[i];
-			probe.gameObject.AddComponent<Collider>().isTrigger = true;
-			probe.gameObject.AddComponent<collidereventhandler>();
+			for (int i = 1; GameObject.Find(piece + "/Cube/SubCube" + i) != null && cell.MoveNext(); i++)
+			{
+				GameObject.Find(piece + "/Cube/SubCube" + i).transform.position = cell.Current;
+				GameObject.Find(piece + "/Cube_temp/SubCube" + i).transform.position = cell.Current;
+			}
 		}
-		return piece;
-	}
-
-	protected static Transform Child(Transform parent, string name)
-	{
-		Transform child = new GameObject(name).transform;
-		child.parent = parent;
-		return child;
 	}
 
 	protected static Vector3 Cell(float x, float y, float z)

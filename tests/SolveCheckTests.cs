@@ -16,11 +16,11 @@ public class SolveCheckTests : SceneTest
 	[Fact]
 	public void ArrowBuiltInItsShapeIsSolvedAndNotWithOneCubeOff()
 	{
-		Application.loadedLevelName = "arrow";
-		GameObject piece = Piece(GameCheck.ComponentList[0], Layers(3, (1, 0), (0, 1), (1, 1), (2, 1), (0, 2), (1, 2), (2, 2), (2, 3), (3, 3)).ToArray());
+		Level("arrow");
+		Place(Layers(3, (1, 0), (0, 1), (1, 1), (2, 1), (0, 2), (1, 2), (2, 2), (2, 3), (3, 3)));
 		GameCheck.restartit();
 		Assert.True(GameCheck.checkAll());
-		GameObject.Find(piece.name + "/Cube/SubCube1").transform.position = Cell(8, 0, 8);
+		GameObject.Find("A_Cube/Cube/SubCube1").transform.position = Cell(8, 0, 8);
 		GameCheck.restartit();
 		Assert.False(GameCheck.checkAll());
 	}
@@ -28,9 +28,9 @@ public class SolveCheckTests : SceneTest
 	[Fact]
 	public void ArrowMirroredAndElsewhereOnTheBoardIsSolved()
 	{
-		Application.loadedLevelName = "arrow";
+		Level("arrow");
 		(int x, int z)[] cells = { (1, 0), (0, 1), (1, 1), (2, 1), (0, 2), (1, 2), (2, 2), (2, 3), (3, 3) };
-		Piece(GameCheck.ComponentList[1], Layers(3, cells.Select(c => (c.x + 4, 8 - c.z)).ToArray()).ToArray());
+		Place(Layers(3, cells.Select(c => (c.x + 4, 8 - c.z)).ToArray()));
 		GameCheck.restartit();
 		Assert.True(GameCheck.checkAll());
 	}
@@ -38,10 +38,10 @@ public class SolveCheckTests : SceneTest
 	[Fact]
 	public void SnakeWhoseFrontAndSideTargetsDifferInSizeIsSolved()
 	{
-		Application.loadedLevelName = "snake";
+		Level("snake");
 		List<Vector3> cells = Layers(2, (1, 3), (2, 3), (3, 3), (3, 2), (4, 2), (5, 2), (5, 1), (6, 1), (7, 1), (7, 0), (8, 0), (9, 0)).ToList();
 		cells.AddRange(new[] { Cell(1, 2, 3), Cell(0, 3, 3), Cell(1, 3, 3) });
-		Piece(GameCheck.ComponentList[6], cells.ToArray());
+		Place(cells);
 		GameCheck.restartit();
 		Assert.True(GameCheck.checkAll());
 	}
