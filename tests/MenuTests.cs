@@ -71,6 +71,10 @@ public class MenuTests : SceneTest
 	[Fact]
 	public void AlternateGridTurnsToLockedPagesByRightwardDragUpToThreeAndLoadsTappedLevel()
 	{
+		new GameObject("Menu").AddComponent<challangesscript1>().pageNumber = 1;
+		Frames(1);
+		Tap(950, 150);
+		Assert.Equal("tunnel", Application.loadedLevelName);
 		challangesscript1 grid = new GameObject("Menu").AddComponent<challangesscript1>();
 		grid.pageNumber = 1;
 		Frames(1);
@@ -81,9 +85,5 @@ public class MenuTests : SceneTest
 		Drag(100, 750, 10, 0, 20);
 		Assert.Equal(3, grid.pageNumber);
 		Assert.Equal(12, Drawn().Count(text => text == "LOCKED"));
-		new GameObject("Menu").AddComponent<challangesscript1>().pageNumber = 1;
-		Frames(1);
-		Tap(950, 150);
-		Assert.Equal("tunnel", Application.loadedLevelName);
 	}
 }
