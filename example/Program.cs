@@ -143,7 +143,9 @@ public static class Program
 		stick.AddComponent<GUITexture>();
 		stick.AddComponent<AudioSource>();
 		new GameObject("circle").AddComponent<GUITexture>().transform.parent = stick.transform;
-		stick.AddComponent<T>();
+		dynamic joystick = stick.AddComponent<T>();
+		joystick.sparkle = new AudioClip { name = "sparkle" };
+		joystick.collide = new AudioClip { name = "collide" };
 	}
 
 	/// <summary>

@@ -102,6 +102,7 @@ public class PlayTests : SceneTest
 		Drag(192, 608, 40, 0, 3);
 		Frames(10);
 		Near(Cell(1, 0, 4), At("P_Cube/Cube/SubCube1"));
+		Assert.Equal("sparkle", GameObject.Find("leftjoystick").audio.played.Last().name);
 		Assert.Equal(96, GameObject.Find("leftjoystick").guiTexture.pixelInset.x);
 		Assert.Equal(48, GameObject.Find("leftjoystick/circle").guiTexture.pixelInset.x);
 		Camera.main.transform.rotation = Quaternion.AngleAxis(90, Vector3.up);
@@ -126,6 +127,7 @@ public class PlayTests : SceneTest
 		Frames(10);
 		Near(Cell(0, 0, 4), At("P_Cube/Cube/SubCube1"));
 		Near(Cell(0, 0, 4), At("P_Cube/Cube_temp/SubCube1"));
+		Assert.Equal("collide", GameObject.Find("rightjoystick").audio.played.Last().name);
 		Drag(1088, 608, 0, -40, 3);
 		Frames(10);
 		Near(Cell(0, 1, 4), At("P_Cube/Cube/SubCube1"));
