@@ -46,15 +46,19 @@ public class CameraControl : MonoBehaviour
 				{
 					if(Input.GetAxis("Mouse Y") >0)
 					{
-						Camera.main.fieldOfView= Camera.main.fieldOfView -0.4f;
-						Camera.main.transform.position =new Vector3(Camera.main.transform.position.x + 0.02f,
-						                                            Camera.main.transform.position.y - 0.1f,
-						                                            Camera.main.transform.position.z
-						                                            );
+						// Zooming in stops before the view closes or the camera reaches the floor.
+						if(Camera.main.fieldOfView > 1 && Camera.main.transform.position.y - 0.1f > GameObject.Find("Plane_floor").transform.position.y)
+						{
+							Camera.main.fieldOfView= Camera.main.fieldOfView -0.4f;
+							Camera.main.transform.position =new Vector3(Camera.main.transform.position.x + 0.02f,
+							                                            Camera.main.transform.position.y - 0.1f,
+							                                            Camera.main.transform.position.z
+							                                            );
+						}
 					}
 					else if (Input.GetAxis("Mouse Y") <0)
 					{	
-						// Only zooming out is capped, at height 50.
+						// Zooming out is capped at height 50.
 						if(Camera.main.transform.position.y < 50)
 						{
 							Camera.main.transform.position =new Vector3(Camera.main.transform.position.x - 0.02f,

@@ -673,13 +673,14 @@ public class GameCheck : MonoBehaviour
 				{
 					temp = true;
 				}
-				else
+				// A sub-cube raised above row 9 lies outside the 10x10 views and is not counted;
+				// every target counts all 27 sub-cubes, so no target matches without it.
+				else if (Mathf.Round(temp_gameobject.transform.position.y) < 10)
 				{
 					Vector3 temp_pos = temp_gameobject.transform.position;
 					Debug.Log(temp_pos + ":" + temp_pos.x + "-" + temp_pos.y);
 					// Positions are snapped to whole units. Mathf.Round sends a .5 value to the
-					// even neighbour, so 2.5 becomes 2 and 3.5 becomes 4. A rounded coordinate
-					// outside 0..9 throws IndexOutOfRangeException on the 10x10 arrays.
+					// even neighbour, so 2.5 becomes 2 and 3.5 becomes 4.
 					float i2 = Mathf.Round(temp_gameobject.transform.position.y);
 					float j = Mathf.Round(temp_gameobject.transform.position.x);
 					// Adds one to the count for this (y, x) cell. Two sub-cubes lined up along z

@@ -11,9 +11,8 @@ public class mainclickevent : UnityEngine.MonoBehaviour {
     public virtual void Update() {
     }
     public virtual void OnMouseDown() {
-        // Reads transform.parent before it is checked for null, so clicking a part with no parent
-        // makes this line throw.
-        UnityEngine.Debug.Log("Clicked object is" + ((UnityEngine.Object)((UnityEngine.Component)(transform.parent)).gameObject).name);
+        // A part with no parent is no piece's part: nothing is logged or selected.
+        if (transform.parent != null) UnityEngine.Debug.Log("Clicked object is" + ((UnityEngine.Object)((UnityEngine.Component)(transform.parent)).gameObject).name);
         // Only parents whose name contains "Cube" become the selection; other clicks leave the
         // previous selection in place.
         if (transform.parent != null && ((UnityEngine.Object)((UnityEngine.Component)(transform.parent)).gameObject).name.IndexOf("Cube") != -1) clicked = ((UnityEngine.Object)((UnityEngine.Component)(transform.parent)).gameObject).name;

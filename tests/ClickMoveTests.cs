@@ -73,6 +73,9 @@ public class ClickMoveTests : SceneTest
 		Frames(12);
 		Near(Cell(0, 0, 1), real.position);
 		Near(real.position, ghost.position);
+		new GameObject("Loose").AddComponent<mainclickevent>();
+		Assert.DoesNotContain("Exception", Logged(() => Click("Loose")));
+		Assert.Equal("Cube1", mainclickevent.clicked);
 	}
 
 	[Fact]

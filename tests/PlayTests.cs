@@ -123,8 +123,7 @@ public class PlayTests : SceneTest
 		Level("cube");
 		Frames(1);
 		Select("P_Cube");
-		Drag(1088, 608, 0, 40, 3);
-		Frames(10);
+		Assert.DoesNotContain("Exception", Logged(() => { Drag(1088, 608, 0, 40, 3); Frames(10); }));
 		Near(Cell(0, 0, 4), At("P_Cube/Cube/SubCube1"));
 		Near(Cell(0, 0, 4), At("P_Cube/Cube_temp/SubCube1"));
 		Assert.Equal("collide", GameObject.Find("rightjoystick").audio.played.Last().name);
@@ -135,6 +134,16 @@ public class PlayTests : SceneTest
 		Frames(10);
 		Near(Cell(0, 1, 4), At("P_Cube/Cube/SubCube1"));
 		Near(Cell(0, 1, 3), At("P_Cube/Cube/SubCube2"));
+		foreach (string part in new[] { "P_Cube/Cube", "P_Cube/Cube_temp" })
+		{
+			GameObject.Find(part).transform.position += Cell(0, 7, 0);
+		}
+		Drag(1088, 608, 0, -40, 3);
+		Frames(10);
+		Near(Cell(0, 10, 4), At("P_Cube/Cube/SubCube4"));
+		Drag(1088, 608, 0, 40, 3);
+		Frames(10);
+		Near(Cell(0, 9, 4), At("P_Cube/Cube/SubCube4"));
 	}
 
 	[Fact]
@@ -151,6 +160,8 @@ public class PlayTests : SceneTest
 		Drag(640, 400, 0, -10, 3);
 		Assert.Equal(before.y - 0.3f, camera.transform.position.y, 3);
 		Assert.Equal(60 - 1.2f, camera.fieldOfView, 3);
+		Drag(640, 400, 0, -1, 200);
+		Assert.True(camera.fieldOfView > 0 && camera.transform.position.y > At("Plane_floor").y);
 		Drag(192, 608, 10, 0, 3);
 		Assert.Equal(15, camera.transform.rotation.eulerAngles.y, 2);
 	}
