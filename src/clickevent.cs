@@ -4,6 +4,8 @@ public class clickevent : UnityEngine.MonoBehaviour {
     public UnityEngine.Vector3 initPosition;
     [System.NonSerialized]
     public static string operation;
+    [System.NonSerialized]
+    public static bool moving;
     public clickevent() {
     }
     public virtual void Start() {
@@ -11,6 +13,8 @@ public class clickevent : UnityEngine.MonoBehaviour {
         curPosition = transform.position;
         // Every instance clears the shared static at start.
         operation = string.Empty;
+        // A sweep cut off by a scene load must not keep the buttons locked.
+        moving = false;
     }
     /// <summary>
     /// Runs as a coroutine: the ghost block named clicked + "_temp" is moved first, and the real
@@ -21,6 +25,11 @@ public class clickevent : UnityEngine.MonoBehaviour {
         bool yes = true;
         int k;
         k = default(int);
+        // A click while a sweep is running is dropped, so only one coroutine moves the ghost.
+        if (moving) {
+            yield break;
+        }
+        moving = true;
         UnityEngine.Debug.Log("On mouse down!");
         // The button is identified by its GameObject name, so renaming a button in the scene
         // disables its action.
@@ -207,6 +216,7 @@ public class clickevent : UnityEngine.MonoBehaviour {
                 UnityEngine.GameObject.Find(mainclickevent.clicked).transform.RotateAround(UnityEngine.GameObject.Find(mainclickevent.clicked).transform.FindChild("SubCube1").transform.position, UnityEngine.Vector3.up, 90);
             }
         }
+        moving = false;
     }
     public virtual void Main() {
     }
