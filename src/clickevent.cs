@@ -25,8 +25,9 @@ public class clickevent : UnityEngine.MonoBehaviour {
         bool yes = true;
         int k;
         k = default(int);
-        // A click while a sweep is running is dropped, so only one coroutine moves the ghost.
-        if (moving) {
+        // A click while a sweep is running, or with no selected piece's ghost to move, is dropped,
+        // so only one coroutine moves the ghost and a tap before any selection locks nothing.
+        if (moving || !UnityEngine.GameObject.Find(mainclickevent.clicked + "_temp")) {
             yield break;
         }
         moving = true;

@@ -5,11 +5,11 @@ public class playclip : MonoBehaviour {
 	[System.NonSerialized]
 	public static AudioClip clip;
 
-	public virtual void Start () {}
 	/// <summary>
-	/// Runs every frame, so a new one-shot overlaps the previous ones.
+	/// Plays the clip once, when the scene starts.
 	/// </summary>
-	public virtual void Update () { playClip(); }
+	public virtual void Start () { playClip(); }
+	public virtual void Update () {}
 
 
 	public virtual void playClip (){

@@ -59,6 +59,8 @@ public class ClickMoveTests : SceneTest
 		}
 		Buttons<clickevent>("Right");
 		Frames(1);
+		mainclickevent.clicked = null;
+		Click("Right");
 		Click("Cube1/SubCube2");
 		Assert.Equal("Cube1", mainclickevent.clicked);
 		Click("Right");

@@ -127,13 +127,13 @@ public class EffectsTests : SceneTest
 	}
 
 	[Fact]
-	public void ClipPlaysOnceEachFrame()
+	public void ClipPlaysOnceAtStart()
 	{
 		playclip.clip = new AudioClip { name = "ding" };
 		AudioSource source = Thing("Player", Cell(0, 0, 0)).AddComponent<AudioSource>();
 		source.gameObject.AddComponent<playclip>();
 		Frames(3);
-		Assert.Equal(new[] { "ding", "ding", "ding" }, source.played.Select(clip => clip.name).ToArray());
+		Assert.Equal(new[] { "ding" }, source.played.Select(clip => clip.name).ToArray());
 	}
 
 	[Fact]
