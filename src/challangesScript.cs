@@ -120,7 +120,7 @@ public partial class challangesscript : MonoBehaviour {
 		double width = Screen.width;
 		double challangeswidth = 0;
 		if ( width / 6 >= height / 2 ) {
-			challangeswidth = ((double)height) / 2;
+			challangeswidth = height / 2;
 			GUI.Box ( new Rect ( 0, 0, ((float)challangeswidth), ((float)challangeswidth) ), cube );
 		} else {
 			int offset = 20;

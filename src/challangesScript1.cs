@@ -102,14 +102,14 @@ public partial class challangesscript1 : MonoBehaviour {
 		double width = Screen.width;
 		double challangeswidth = 0;
 		if ( width / 6 >= height / 2 ) {
-			challangeswidth = ((double)height) / 2;
+			challangeswidth = height / 2;
 			GUI.Box ( new Rect ( 0, 0, ((float)challangeswidth), ((float)challangeswidth) ), cube );
 		} else {
 			// Each column is a sixth of the width. challangesheight is half the screen height
 			// minus a square picture, halved for the name and time strips, e.g. 1200x800 gives
 			// width 200 and height (400-200)/2 = 100.
-			challangeswidth = ((double)width) / 6;
-			double challangesheight = ( ((double)height) / 2 - challangeswidth ) / 2;
+			challangeswidth = width / 6;
+			double challangesheight = ( height / 2 - challangeswidth ) / 2;
 			int offset = 20;
 			for (int i = 0; i < 2; ++i) {
 				for (int j = 0; j < 6; ++j) {

@@ -34,7 +34,7 @@ public class clickevent : UnityEngine.MonoBehaviour {
         UnityEngine.Debug.Log("On mouse down!");
         // The button is identified by its GameObject name, so renaming a button in the scene
         // disables its action.
-        if (((UnityEngine.Object)((UnityEngine.Component)(transform)).gameObject).name == "Up") {
+        if (gameObject.name == "Up") {
             operation = "Up";
             {
                 // Ten steps of 0.1 cover the same distance as the single step of 1 applied to the
@@ -67,7 +67,7 @@ public class clickevent : UnityEngine.MonoBehaviour {
                 _temp.x = x;
                 UnityEngine.GameObject.Find(mainclickevent.clicked).transform.position = _temp;
             }
-        } else if (((UnityEngine.Object)((UnityEngine.Component)(transform)).gameObject).name == "Down") {
+        } else if (gameObject.name == "Down") {
             operation = "Down";
             {
                 // Mirrors Up in the opposite x direction: 10 × 0.1 against a single step of 1.
@@ -92,7 +92,7 @@ public class clickevent : UnityEngine.MonoBehaviour {
                 _temp.x = x;
                 UnityEngine.GameObject.Find(mainclickevent.clicked).transform.position = _temp;
             }
-        } else if (((UnityEngine.Object)((UnityEngine.Component)(transform)).gameObject).name == "Left") {
+        } else if (gameObject.name == "Left") {
             operation = "Left";
             {
                 // Left and Right move along z; Up and Down move along x.
@@ -117,7 +117,7 @@ public class clickevent : UnityEngine.MonoBehaviour {
                 _temp.z = z;
                 UnityEngine.GameObject.Find(mainclickevent.clicked).transform.position = _temp;
             }
-        } else if (((UnityEngine.Object)((UnityEngine.Component)(transform)).gameObject).name == "Right") {
+        } else if (gameObject.name == "Right") {
             operation = "Right";
             {
                 for (k = 1; k <= 10; k++) {
@@ -141,7 +141,7 @@ public class clickevent : UnityEngine.MonoBehaviour {
                 _temp.z = z;
                 UnityEngine.GameObject.Find(mainclickevent.clicked).transform.position = _temp;
             }
-        } else if (((UnityEngine.Object)((UnityEngine.Component)(transform)).gameObject).name == "UpUp") {
+        } else if (gameObject.name == "UpUp") {
             operation = "UpUp";
             {
                 // UpUp and DownDown move along y.
@@ -166,7 +166,7 @@ public class clickevent : UnityEngine.MonoBehaviour {
                 _temp.y = y;
                 UnityEngine.GameObject.Find(mainclickevent.clicked).transform.position = _temp;
             }
-        } else if (((UnityEngine.Object)((UnityEngine.Component)(transform)).gameObject).name == "DownDown") {
+        } else if (gameObject.name == "DownDown") {
             operation = "DownDown";
             {
                 for (k = 1; k <= 10; k++) {
@@ -190,7 +190,7 @@ public class clickevent : UnityEngine.MonoBehaviour {
                 _temp.y = y;
                 UnityEngine.GameObject.Find(mainclickevent.clicked).transform.position = _temp;
             }
-        } else if (((UnityEngine.Object)((UnityEngine.Component)(transform)).gameObject).name == "Rotate") {
+        } else if (gameObject.name == "Rotate") {
             operation = "Rotate";
             {
                 // Nine steps of 10 degrees make 90 degrees around the SubCube1 child on the

@@ -18,7 +18,7 @@ public class colliderevent : UnityEngine.MonoBehaviour {
     public virtual void OnTriggerEnter(UnityEngine.Collider myTrigger) {
         UnityEngine.Debug.Log("Collision happens!" + myTrigger.gameObject);
         // The parent null check comes first so parentless colliders are skipped.
-        if (myTrigger.gameObject.transform.parent != null && ((UnityEngine.Object)((UnityEngine.Component)(myTrigger.gameObject.transform.parent)).gameObject).name == (mainclickevent.clicked + "_temp")) {
+        if (myTrigger.gameObject.transform.parent != null && myTrigger.gameObject.transform.parent.name == (mainclickevent.clicked + "_temp")) {
             UnityEngine.Debug.Log("Real Collision happens!" + myTrigger.gameObject);
             collision_state = true;
             // Clears the operation shared with clickevent when a real collision is recorded.

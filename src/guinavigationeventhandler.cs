@@ -131,14 +131,14 @@ public class guinavigationeventhandler : MonoBehaviour
 				// take float rounding).
 				for (int i = 1; i <= 10; i++)
 				{
-						float val = GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube_temp")).transform.position.x - (float)0.1;
+						float val = GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube_temp")).transform.position.x - 0.1f;
 						Vector3 vector = GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube_temp")).transform.position;
                         float value = (vector.x = val);
                         Vector3 vector2 = (GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube_temp")).transform.position = vector);
 				}
 				// This wait lets the physics step run so collidereventhandler can set
 				// collision_state for the probe's new place before it is read.
-				yield return new WaitForSeconds((float)0.001);
+				yield return new WaitForSeconds(0.001f);
 				// The probe is rejected if it hit another piece or any subcube left the board.
 				if (collidereventhandler.collision_state == bool_true || BorderCheck(mainclickeventhandler.clicked) == false)
 				{
@@ -167,7 +167,7 @@ public class guinavigationeventhandler : MonoBehaviour
                         Vector3 vector2 = (GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube")).transform.position = vector);
 						// Sparkle plays for 0.2 s before smoke returns. The lock stays closed
 						// until then.
-						yield return new WaitForSeconds((float)0.2);
+						yield return new WaitForSeconds(0.2f);
 						GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube/Sparkle")).particleSystem.Stop(true);
 						GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube/Smoke")).particleSystem.Play(true);
 				}
@@ -188,12 +188,12 @@ public class guinavigationeventhandler : MonoBehaviour
 				guinavigationeventhandler.operation = "Down";
 				for (int i = 1; i <= 10; i++)
 				{
-						float val = GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube_temp")).transform.position.x + (float)0.1;
+						float val = GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube_temp")).transform.position.x + 0.1f;
 						Vector3 vector = GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube_temp")).transform.position;
                         float value = (vector.x = val);
                         Vector3 vector2 = (GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube_temp")).transform.position = vector);
 				}
-				yield return new WaitForSeconds((float)0.001);
+				yield return new WaitForSeconds(0.001f);
 				if (collidereventhandler.collision_state == bool_true || BorderCheck(mainclickeventhandler.clicked) == false)
 				{
 						audio.PlayOneShot(this.collide);
@@ -213,7 +213,7 @@ public class guinavigationeventhandler : MonoBehaviour
 						Vector3 vector = GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube")).transform.position;
                         float value = (vector.x = val);
                         Vector3 vector2 = (GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube")).transform.position = vector);
-						yield return new WaitForSeconds((float)0.2);
+						yield return new WaitForSeconds(0.2f);
 						GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube/Sparkle")).particleSystem.Stop(true);
 						GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube/Smoke")).particleSystem.Play(true);
 				}
@@ -233,12 +233,12 @@ public class guinavigationeventhandler : MonoBehaviour
 				guinavigationeventhandler.operation = "Left";
 				for (int i = 1; i <= 10; i++)
 				{
-						float val = GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube_temp")).transform.position.z - (float)0.1;
+						float val = GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube_temp")).transform.position.z - 0.1f;
 						Vector3 vector = GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube_temp")).transform.position;
                         float value = (vector.z = val);
                         Vector3 vector2 = (GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube_temp")).transform.position = vector);
 				}
-				yield return new WaitForSeconds((float)0.001);
+				yield return new WaitForSeconds(0.001f);
 				if (collidereventhandler.collision_state == bool_true || BorderCheck(mainclickeventhandler.clicked) == false)
 				{
 						audio.PlayOneShot(this.collide);
@@ -258,7 +258,7 @@ public class guinavigationeventhandler : MonoBehaviour
 						Vector3 vector = GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube")).transform.position;
                         float value = (vector.z = val);
                         Vector3 vector2 = (GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube")).transform.position = vector);
-						yield return new WaitForSeconds((float)0.2);
+						yield return new WaitForSeconds(0.2f);
 						GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube/Sparkle")).particleSystem.Stop(true);
 						GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube/Smoke")).particleSystem.Play(true);
 				}
@@ -278,12 +278,12 @@ public class guinavigationeventhandler : MonoBehaviour
 				guinavigationeventhandler.operation = "Right";
 				for (int i = 1; i <= 10; i++)
 				{
-						float val = GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube_temp")).transform.position.z + (float)0.1;
+						float val = GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube_temp")).transform.position.z + 0.1f;
 						Vector3 vector = GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube_temp")).transform.position;
                         float value = (vector.z = val);
                         Vector3 vector2 = (GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube_temp")).transform.position = vector);
 				}
-				yield return new WaitForSeconds((float)0.001);
+				yield return new WaitForSeconds(0.001f);
 				if (collidereventhandler.collision_state == bool_true || BorderCheck(mainclickeventhandler.clicked) == false)
 				{
 						audio.PlayOneShot(this.collide);
@@ -303,7 +303,7 @@ public class guinavigationeventhandler : MonoBehaviour
 						Vector3 vector = GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube")).transform.position;
                         float value = (vector.z = val);
                         Vector3 vector2 = (GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube")).transform.position = vector);
-						yield return new WaitForSeconds((float)0.2);
+						yield return new WaitForSeconds(0.2f);
 						GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube/Sparkle")).particleSystem.Stop(true);
 						GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube/Smoke")).particleSystem.Play(true);
 				}
@@ -324,12 +324,12 @@ public class guinavigationeventhandler : MonoBehaviour
 				guinavigationeventhandler.operation = "UpUp";
 				for (int i = 1; i <= 10; i++)
 				{
-						float val = GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube_temp")).transform.position.y + (float)0.1;
+						float val = GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube_temp")).transform.position.y + 0.1f;
 						Vector3 vector = GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube_temp")).transform.position;
                         float value = (vector.y = val);
                         Vector3 vector2 = (GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube_temp")).transform.position = vector);
 				}
-				yield return new WaitForSeconds((float)0.001);
+				yield return new WaitForSeconds(0.001f);
 				if (collidereventhandler.collision_state == bool_true || BorderCheck(mainclickeventhandler.clicked) == false)
 				{
 						audio.PlayOneShot(this.collide);
@@ -349,7 +349,7 @@ public class guinavigationeventhandler : MonoBehaviour
 						Vector3 vector = GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube")).transform.position;
                         float value = (vector.y = val);
                         Vector3 vector2 = (GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube")).transform.position = vector);
-						yield return new WaitForSeconds((float)0.2);
+						yield return new WaitForSeconds(0.2f);
 						GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube/Sparkle")).particleSystem.Stop(true);
 						GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube/Smoke")).particleSystem.Play(true);
 				}
@@ -369,12 +369,12 @@ public class guinavigationeventhandler : MonoBehaviour
 				guinavigationeventhandler.operation = "DownDown";
 				for (int i = 1; i <= 10; i++)
 				{
-						float val = GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube_temp")).transform.position.y - (float)0.1;
+						float val = GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube_temp")).transform.position.y - 0.1f;
 						Vector3 vector = GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube_temp")).transform.position;
                         float value = (vector.y = val);
                         Vector3 vector2 = (GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube_temp")).transform.position = vector);
 				}
-				yield return new WaitForSeconds((float)0.001);
+				yield return new WaitForSeconds(0.001f);
 				if (collidereventhandler.collision_state == bool_true || BorderCheck(mainclickeventhandler.clicked) == false)
 				{
 						audio.PlayOneShot(this.collide);
@@ -394,7 +394,7 @@ public class guinavigationeventhandler : MonoBehaviour
 						Vector3 vector = GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube")).transform.position;
                         float value = (vector.y = val);
                         Vector3 vector2 = (GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube")).transform.position = vector);
-						yield return new WaitForSeconds((float)0.2);
+						yield return new WaitForSeconds(0.2f);
 						GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube/Sparkle")).particleSystem.Stop(true);
 						GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube/Smoke")).particleSystem.Play(true);
 				}
@@ -416,9 +416,9 @@ public class guinavigationeventhandler : MonoBehaviour
 				// Nine steps of -10 degrees make -90 in total.
 				for (int i = 1; i <= 9; i++)
 				{
-						GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube_temp")).transform.RotateAround(GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube_temp")).transform.FindChild("SubCube1").transform.position, Vector3.up, (float)(-10));
+						GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube_temp")).transform.RotateAround(GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube_temp")).transform.FindChild("SubCube1").transform.position, Vector3.up, -10f);
 				}
-				yield return new WaitForSeconds((float)0.001);
+				yield return new WaitForSeconds(0.001f);
 				if (collidereventhandler.collision_state == bool_true || BorderCheck(mainclickeventhandler.clicked) == false)
 				{
 						audio.PlayOneShot(this.collide);
@@ -426,7 +426,7 @@ public class guinavigationeventhandler : MonoBehaviour
 						collidereventhandler.collision_state = false;
 						// Turns the probe back by +90, then copies Cube's position and rotation
 						// onto it. Together these undo any rounding from the nine small steps.
-						GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube_temp")).transform.RotateAround(GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube_temp")).transform.FindChild("SubCube1").transform.position, Vector3.up, (float)90);
+						GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube_temp")).transform.RotateAround(GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube_temp")).transform.FindChild("SubCube1").transform.position, Vector3.up, 90f);
 						GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube_temp")).transform.position = GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube")).transform.position;
 						GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube_temp")).transform.rotation = GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube")).transform.rotation;
 						Debug.Log(RuntimeServices.op_Addition("State:", collidereventhandler.collision_state));
@@ -440,8 +440,8 @@ public class guinavigationeventhandler : MonoBehaviour
 						Debug.Log(RuntimeServices.op_Addition("Not Collided", mainclickeventhandler.clicked));
 						// Cube turns in one -90 step about its own SubCube1, which matches the
 						// probe's turn.
-						GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube")).transform.RotateAround(GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube")).transform.FindChild("SubCube1").transform.position, Vector3.up, (float)(-90));
-						yield return new WaitForSeconds((float)0.2);
+						GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube")).transform.RotateAround(GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube")).transform.FindChild("SubCube1").transform.position, Vector3.up, -90f);
+						yield return new WaitForSeconds(0.2f);
 						GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube/Sparkle")).particleSystem.Stop(true);
 						GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube/Smoke")).particleSystem.Play(true);
 				}
@@ -461,15 +461,15 @@ public class guinavigationeventhandler : MonoBehaviour
 				guinavigationeventhandler.operation = "Rotate";
 				for (int i = 1; i <= 9; i++)
 				{
-						GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube_temp")).transform.RotateAround(GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube_temp")).transform.FindChild("SubCube1").transform.position, Vector3.up, (float)10);
+						GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube_temp")).transform.RotateAround(GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube_temp")).transform.FindChild("SubCube1").transform.position, Vector3.up, 10f);
 				}
-				yield return new WaitForSeconds((float)0.001);
+				yield return new WaitForSeconds(0.001f);
 				if (collidereventhandler.collision_state == bool_true || BorderCheck(mainclickeventhandler.clicked) == false)
 				{
 						audio.PlayOneShot(this.collide);
 						Debug.Log("Collided!");
 						collidereventhandler.collision_state = false;
-						GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube_temp")).transform.RotateAround(GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube_temp")).transform.FindChild("SubCube1").transform.position, Vector3.up, (float)(-90));
+						GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube_temp")).transform.RotateAround(GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube_temp")).transform.FindChild("SubCube1").transform.position, Vector3.up, -90f);
 						GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube_temp")).transform.position = GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube")).transform.position;
 						GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube_temp")).transform.rotation = GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube")).transform.rotation;
 						Debug.Log(RuntimeServices.op_Addition("State:", collidereventhandler.collision_state));
@@ -481,8 +481,8 @@ public class guinavigationeventhandler : MonoBehaviour
 						GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube/Sparkle")).particleSystem.Play(true);
 						collidereventhandler.collision_state = false;
 						Debug.Log(RuntimeServices.op_Addition("Not Collided", mainclickeventhandler.clicked));
-						GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube")).transform.RotateAround(GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube")).transform.FindChild("SubCube1").transform.position, Vector3.up, (float)90);
-						yield return new WaitForSeconds((float)0.2);
+						GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube")).transform.RotateAround(GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube")).transform.FindChild("SubCube1").transform.position, Vector3.up, 90f);
+						yield return new WaitForSeconds(0.2f);
 						GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube/Sparkle")).particleSystem.Stop(true);
 						GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube/Smoke")).particleSystem.Play(true);
 				}
@@ -498,8 +498,8 @@ public class guinavigationeventhandler : MonoBehaviour
 	{
 		int widthrectangle = 50;
         // Half the screen height, truncated to whole pixels. With a 600 px screen, this gives 300.
-        double heightscreenvertical_2 = (int)(Screen.height / 2);
-        double widthscreenhorizontal = (int)Screen.width;
+        double heightscreenvertical_2 = Screen.height / 2;
+        double widthscreenhorizontal = Screen.width;
         // eulerAngles.y is in [0, 360). The four ranges below split it into quadrants centred on
         // 0, 90, 180 and 270, and together they cover every value.
         float currentRotation = Camera.main.transform.rotation.eulerAngles.y;
@@ -593,7 +593,7 @@ public class guinavigationeventhandler : MonoBehaviour
 		}
         // The timer box starts at y -25, so its top edge is off screen. It is 100 px wide and
         // centred horizontally.
-        GUI.Box(new Rect((float)widthscreenhorizontal/2 - 50, (float)-25, 100, 75), timebar());
+        GUI.Box(new Rect((float)widthscreenhorizontal/2 - 50, -25, 100, 75), timebar());
 		GameCheck.restartit();
 		GameCheck.checkAll();
 	}

@@ -7,7 +7,7 @@ public class laser : UnityEngine.MonoBehaviour {
     public virtual void Update() {
         // The component is looked up every frame; a missing LineRenderer makes the cast yield null
         // and the next line throw.
-        UnityEngine.LineRenderer line = (UnityEngine.LineRenderer)(object)(GetComponent(typeof(UnityEngine.LineRenderer)));
+        UnityEngine.LineRenderer line = (UnityEngine.LineRenderer)GetComponent(typeof(UnityEngine.LineRenderer));
         // Positions are local, so point 1 at (0, 0, d) lies d units along this object's forward
         // axis.
         line.useWorldSpace = false;
@@ -17,7 +17,7 @@ public class laser : UnityEngine.MonoBehaviour {
         // With no collider ahead, hit keeps its default value and its collider is null.
         UnityEngine.Physics.Raycast(transform.position, transform.forward, out hit);
         // A hit ends the beam at the hit distance; otherwise it is drawn 5000 units long.
-        if ((UnityEngine.Object)hit.collider) line.SetPosition(1, new UnityEngine.Vector3((float)0, (float)0, hit.distance)); else line.SetPosition(1, new UnityEngine.Vector3((float)0, (float)0, (float)5000));
+        if (hit.collider) line.SetPosition(1, new UnityEngine.Vector3(0, 0, hit.distance)); else line.SetPosition(1, new UnityEngine.Vector3(0, 0, 5000));
     }
     public virtual void Main() {
     }

@@ -113,7 +113,7 @@ public class leftjoystick : MonoBehaviour
 			GUIStyle style = new GUIStyle(GUI.skin.button);
 			style.fontSize = 25;
 			style.wordWrap = true;
-			if (GUI.Button(new Rect(0, 0, realwidth - 0, realheight - 0), RuntimeServices.op_Addition(RuntimeServices.op_Addition("Successfully solved within ", timebar()), "\n(Tap to continue...)"), style))
+			if (GUI.Button(new Rect(0, 0, realwidth, realheight), RuntimeServices.op_Addition(RuntimeServices.op_Addition("Successfully solved within ", timebar()), "\n(Tap to continue...)"), style))
 			{
 				Application.LoadLevel("intro");
 				Debug.Log(PlayerPrefs.GetString(RuntimeServices.op_Addition(Application.loadedLevelName, "min"), string.Empty));
@@ -138,7 +138,7 @@ public class leftjoystick : MonoBehaviour
 		}
 		// Setting the skin to null brings back the default skin. The tutorial's font and alignment
 		// changes therefore apply to the default skin, not MenuSkin.
-		GUI.skin = (GUISkin)null;
+		GUI.skin = null;
 		if (Application.loadedLevelName == "howtoplay")
 		{
 			GUI.skin.box.fontSize = (int)(realheight / 20);
@@ -259,7 +259,7 @@ public class leftjoystick : MonoBehaviour
 		}
 		// The knob follows the pointer only while the pointer is over it and a piece is selected.
 		// Dragging starts on a fresh press, not on a press carried in from elsewhere.
-		if (onclickleft && mainclickeventhandler.clicked != (string)null)
+		if (onclickleft && mainclickeventhandler.clicked != null)
 		{
 			if (Input.GetMouseButton(0))
 			{

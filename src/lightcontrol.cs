@@ -12,8 +12,8 @@ public class lightcontrol : UnityEngine.MonoBehaviour {
         if (pos > 0) {
             // The light is looked up on this object and its children, and the first one found is
             // logged and then deactivated.
-            UnityEngine.Debug.Log((System.Object)((UnityEngine.Light)(object)(transform.gameObject.GetComponentInChildren(typeof(UnityEngine.Light)))).name);
-            ((UnityEngine.Light)(object)(transform.gameObject.GetComponentInChildren(typeof(UnityEngine.Light)))).active = false;
+            UnityEngine.Debug.Log(transform.gameObject.GetComponentInChildren(typeof(UnityEngine.Light)).name);
+            transform.gameObject.GetComponentInChildren(typeof(UnityEngine.Light)).active = false;
         }
     }
     public virtual void OnCollisionEnter(UnityEngine.Collision theCollision) {

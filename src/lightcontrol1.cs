@@ -10,7 +10,7 @@ public class lightcontrol1 : UnityEngine.MonoBehaviour {
         // Same rule as lightcontrol: only Cover1 to Cover6 switch off the first light in this
         // object or its children.
         int pos = findPos(myTrigger.gameObject.name);
-        if (pos > 0) ((UnityEngine.Light)(object)(transform.gameObject.GetComponentInChildren(typeof(UnityEngine.Light)))).active = false;
+        if (pos > 0) transform.gameObject.GetComponentInChildren(typeof(UnityEngine.Light)).active = false;
     }
     public virtual void OnCollisionEnter(UnityEngine.Collision theCollision) {
     }

@@ -6,16 +6,16 @@ public class mainclickevent : UnityEngine.MonoBehaviour {
     public mainclickevent() {
     }
     public virtual void Start() {
-        UnityEngine.Debug.Log(((UnityEngine.Object)((UnityEngine.Component)(transform)).gameObject).name + " started!");
+        UnityEngine.Debug.Log(gameObject.name + " started!");
     }
     public virtual void Update() {
     }
     public virtual void OnMouseDown() {
         // A part with no parent is no piece's part: nothing is logged or selected.
-        if (transform.parent != null) UnityEngine.Debug.Log("Clicked object is" + ((UnityEngine.Object)((UnityEngine.Component)(transform.parent)).gameObject).name);
+        if (transform.parent != null) UnityEngine.Debug.Log("Clicked object is" + transform.parent.name);
         // Only parents whose name contains "Cube" become the selection; other clicks leave the
         // previous selection in place.
-        if (transform.parent != null && ((UnityEngine.Object)((UnityEngine.Component)(transform.parent)).gameObject).name.IndexOf("Cube") != -1) clicked = ((UnityEngine.Object)((UnityEngine.Component)(transform.parent)).gameObject).name;
+        if (transform.parent != null && transform.parent.name.IndexOf("Cube") != -1) clicked = transform.parent.name;
     }
     public virtual void Main() {
     }

@@ -34,16 +34,16 @@ public class mainclickeventhandler : MonoBehaviour {
 			GameObject.Find(RuntimeServices.op_Addition(clicked, "/Cube/Smoke")).particleSystem.Stop(true);
 			// SubCube children are numbered from 1 and must be contiguous: the loop stops at the
 			// first missing index.
-			for (index = 1; GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition(clicked, "/Cube/SubCube"), (object)index)) != null; ++index) {
-				GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition(clicked, "/Cube/SubCube"), (object)index)).renderer.material.mainTexture = (Texture)Resources.Load("materials/kutu");
+			for (index = 1; GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition(clicked, "/Cube/SubCube"), index)) != null; ++index) {
+				GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition(clicked, "/Cube/SubCube"), index)).renderer.material.mainTexture = (Texture)Resources.Load("materials/kutu");
 			}
 		}
 		// The selected group is the clicked object's grandparent, whose name roots the Cube/Smoke
 		// and Cube/SubCube paths.
 		clicked = transform.parent.parent.gameObject.name;
 		GameObject.Find(RuntimeServices.op_Addition(clicked, "/Cube/Smoke")).particleSystem.Play(true);
-		for (index = 1; GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition(clicked, "/Cube/SubCube"), (object)index)) != null; ++index) {
-			GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition(clicked, "/Cube/SubCube"), (object)index)).renderer.material.mainTexture = (Texture)Resources.Load("materials/kutusecili");
+		for (index = 1; GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition(clicked, "/Cube/SubCube"), index)) != null; ++index) {
+			GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition(clicked, "/Cube/SubCube"), index)).renderer.material.mainTexture = (Texture)Resources.Load("materials/kutusecili");
 		}
 		return;
 	}

@@ -17,6 +17,6 @@ public class mover : MonoBehaviour
 	{
 		// Scaling by deltaTime keeps speed in units per second; the move is along local x, since
 		// Translate defaults to Space.Self.
-		transform.Translate(new Vector3(speed,(float)0,(float)0) * Time.deltaTime);
+		transform.Translate(new Vector3(speed,0,0) * Time.deltaTime);
 	}
 }

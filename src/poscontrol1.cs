@@ -16,11 +16,11 @@ public class poscontrol1 : UnityEngine.MonoBehaviour
 	{
 		// FindChild searches direct children only, so the cubes must stay immediate children with
 		// these exact names.
-		UnityEngine.Debug.Log(RuntimeServices.op_Addition("Side1", ((UnityEngine.Transform)((UnityEngine.Component)((UnityEngine.Component)this).transform.FindChild("cubelast1_side1"))).position));
-		UnityEngine.Debug.Log(RuntimeServices.op_Addition("Side2", ((UnityEngine.Transform)((UnityEngine.Component)((UnityEngine.Component)this).transform.FindChild("cubelast1_side2"))).position));
-		float selfX = ((UnityEngine.Transform)((UnityEngine.Component)this).transform).position.x;
-		float selfY = ((UnityEngine.Transform)((UnityEngine.Component)this).transform).position.y;
-		float selfZ = ((UnityEngine.Transform)((UnityEngine.Component)this).transform).position.z;
+		UnityEngine.Debug.Log(RuntimeServices.op_Addition("Side1", transform.FindChild("cubelast1_side1").position));
+		UnityEngine.Debug.Log(RuntimeServices.op_Addition("Side2", transform.FindChild("cubelast1_side2").position));
+		float selfX = transform.position.x;
+		float selfY = transform.position.y;
+		float selfZ = transform.position.z;
 		// GameObject.Find matches active objects only; a missing or inactive marker makes this
 		// line throw.
 		float side1X = UnityEngine.GameObject.Find("side1").transform.position.x;

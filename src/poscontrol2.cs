@@ -16,11 +16,11 @@ public class poscontrol2 : UnityEngine.MonoBehaviour
 	{
 		// Children must be direct children named exactly cubelast2_side1 and cubelast2_side2, or
 		// FindChild returns null.
-		UnityEngine.Debug.Log(RuntimeServices.op_Addition("Side1", ((UnityEngine.Transform)((UnityEngine.Transform)((UnityEngine.MonoBehaviour)this).transform.FindChild("cubelast2_side1"))).position));
-		UnityEngine.Debug.Log(RuntimeServices.op_Addition("Side2", ((UnityEngine.Transform)((UnityEngine.Transform)((UnityEngine.MonoBehaviour)this).transform.FindChild("cubelast2_side2"))).position));
-		float selfX = ((UnityEngine.MonoBehaviour)this).transform.position.x;
-		float selfY = ((UnityEngine.MonoBehaviour)this).transform.position.y;
-		float selfZ = ((UnityEngine.MonoBehaviour)this).transform.position.z;
+		UnityEngine.Debug.Log(RuntimeServices.op_Addition("Side1", transform.FindChild("cubelast2_side1").position));
+		UnityEngine.Debug.Log(RuntimeServices.op_Addition("Side2", transform.FindChild("cubelast2_side2").position));
+		float selfX = transform.position.x;
+		float selfY = transform.position.y;
+		float selfZ = transform.position.z;
 		// Both markers are looked up by name each frame; if either is inactive or absent, Find
 		// returns null and this throws.
 		float side1X = UnityEngine.GameObject.Find("side1").transform.position.x;
