@@ -78,7 +78,6 @@ public class GameCheck : MonoBehaviour
 				targetrev[i, width - k - 1] = target[i, k];
 			}
 		}
-		return;
 	}
 
 	/// <summary>
@@ -95,7 +94,6 @@ public class GameCheck : MonoBehaviour
 				target2rev[i, width2 - k - 1] = target2[i, k];
 			}
 		}
-		return;
 	}
 
 	/// <summary>
@@ -658,8 +656,7 @@ public class GameCheck : MonoBehaviour
 			reversetarget2();
 		}
 		// Builds the views by visiting every sub-cube of every listed piece.
-		int cref = ComponentList.Length;
-		for (int i = 0; i < cref; i++)
+		for (int i = 0; i < ComponentList.Length; i++)
 		{
 			Debug.Log("score:" + yx[0, 0]);
 			// Sub-cube numbering starts at 1. The search for a piece stops at the first missing
@@ -685,18 +682,14 @@ public class GameCheck : MonoBehaviour
 					float j = Mathf.Round(temp_gameobject.transform.position.x);
 					// Adds one to the count for this (y, x) cell. Two sub-cubes lined up along z
 					// give that cell a 2.
-					int reref = yx[(int)i2, (int)j];
-					yx[(int)i2, (int)j] = reref + 1;
-					float i2Z = Mathf.Round(temp_gameobject.transform.position.y);
+					yx[(int)i2, (int)j]++;
 					float j2Z = Mathf.Round(temp_gameobject.transform.position.z);
 					// Adds one to the count for this (y, z) cell in the side view.
-					int reref2 = yz[(int)i2Z, (int)j2Z];
-					yz[(int)i2Z, (int)j2Z] = reref2 + 1;
+					yz[(int)i2, (int)j2Z]++;
 				}
 				ind++;
 			}
 		}
-		return;
 	}
 
 	public virtual void Update()

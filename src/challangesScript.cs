@@ -76,10 +76,9 @@ public partial class challangesscript : MonoBehaviour {
 			if ( dragging ) {
 				Debug.Log ( "dragging" );
 				if ( Input.GetAxis ( "Mouse X" ) > 0 ) {
-					status += 0 - 1;
+					status -= 1;
 				} else if ( Input.GetAxis ( "Mouse X" ) < 0 )
-				status += 0 + 1;
-				;
+				status += 1;
 				Debug.Log ( status );
 				// More than 5 counted frames turns the page. The count resets even on the last
 				// page, so another 6 frames are needed before anything happens.
@@ -106,7 +105,6 @@ public partial class challangesscript : MonoBehaviour {
 			}
 			if ( Input.GetMouseButtonDown ( 0 ) )
 			dragging = true;
-			;
 		} else
 		dragging = false;
 	}
@@ -126,7 +124,6 @@ public partial class challangesscript : MonoBehaviour {
 			int offset = 20;
 			if ( GUI.Button ( new Rect ( ((float)(width - offset - 40)), 5, 40, 40 ), ((Texture2D)(Resources.Load ( "materials/homebutton" )) ) ) )
 			Application.LoadLevel ( "intro" );
-			;
 			// This loop covers exactly one row: page 1 draws row 0, page 5 draws row 4.
 			for (int page = pageNumber - 1; page < pageNumber; ++page) {
 				for (int j = 0; j < 3; ++j) {
@@ -135,7 +132,6 @@ public partial class challangesscript : MonoBehaviour {
 					// side, e.g. 1200 wide gives 360.
 					if ( GUI.Button ( new Rect ( ((float)(offset + j * (width / 3))), offset + 30, ((float)(width / 3 - 2 * offset)), ((float)(height * 2 / 3)) ), string.Empty ) )
 					Application.LoadLevel ( challangesname [page, j].ToLower () );
-					;
 					// The tile height is split 1/6 for the name, 4/6 for the picture and 1/6 for
 					// the best time.
 					GUI.Label ( new Rect ( ((float)(offset + j * (width / 3))), offset + 30, ((float)(width / 3 - 2 * offset)), ((float)(height * 2 / 3 * 1 / 6)) ), challangesname [page, j] );

@@ -66,10 +66,9 @@ public partial class challangesscript1 : MonoBehaviour {
 				Debug.Log ( "dragging" );
 				// Here a rightward drag raises status, the opposite direction to the other menu.
 				if ( Input.GetAxis ( "Mouse X" ) > 0 ) {
-					status += 0 + 1;
+					status += 1;
 				} else if ( Input.GetAxis ( "Mouse X" ) < 0 )
-				status += 0 - 1;
-				;
+				status -= 1;
 				Debug.Log ( status );
 				if ( status > 5 ) {
 					// Pages run from 1 to 3. dragging stays set, so one long held drag can turn
@@ -92,7 +91,6 @@ public partial class challangesscript1 : MonoBehaviour {
 			}
 			if ( Input.GetMouseButtonDown ( 0 ) )
 			dragging = true;
-			;
 		} else
 		dragging = false;
 	}

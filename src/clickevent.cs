@@ -21,10 +21,7 @@ public class clickevent : UnityEngine.MonoBehaviour {
     /// block moves only if no collision was flagged during that motion.
     /// </summary>
     public virtual System.Collections.IEnumerator OnMouseDown() {
-        // Compared against the shared collision flag set by colliderevent.
-        bool yes = true;
         int k;
-        k = default(int);
         // A click while a sweep is running, or with no selected piece's ghost to move, is dropped,
         // so only one coroutine moves the ghost and a tap before any selection locks nothing.
         if (moving || !UnityEngine.GameObject.Find(mainclickevent.clicked + "_temp")) {
@@ -49,7 +46,7 @@ public class clickevent : UnityEngine.MonoBehaviour {
             }
             // The check runs only after the whole sweep, so a contact anywhere along the path
             // cancels the move.
-            if (colliderevent.collision_state == yes) {
+            if (colliderevent.collision_state) {
                 UnityEngine.Debug.Log("Collided!");
                 // The flag is cleared on both branches so the next click starts fresh.
                 colliderevent.collision_state = false;
@@ -79,7 +76,7 @@ public class clickevent : UnityEngine.MonoBehaviour {
                     yield return new UnityEngine.WaitForSeconds(0.01f);
                 }
             }
-            if (colliderevent.collision_state == yes) {
+            if (colliderevent.collision_state) {
                 UnityEngine.Debug.Log("Collided!");
                 colliderevent.collision_state = false;
                 UnityEngine.GameObject.Find(mainclickevent.clicked + "_temp").transform.position = UnityEngine.GameObject.Find(mainclickevent.clicked).transform.position;
@@ -104,7 +101,7 @@ public class clickevent : UnityEngine.MonoBehaviour {
                     yield return new UnityEngine.WaitForSeconds(0.01f);
                 }
             }
-            if (colliderevent.collision_state == yes) {
+            if (colliderevent.collision_state) {
                 UnityEngine.Debug.Log("Collided!");
                 colliderevent.collision_state = false;
                 UnityEngine.GameObject.Find(mainclickevent.clicked + "_temp").transform.position = UnityEngine.GameObject.Find(mainclickevent.clicked).transform.position;
@@ -128,7 +125,7 @@ public class clickevent : UnityEngine.MonoBehaviour {
                     yield return new UnityEngine.WaitForSeconds(0.01f);
                 }
             }
-            if (colliderevent.collision_state == yes) {
+            if (colliderevent.collision_state) {
                 UnityEngine.Debug.Log("Collided!");
                 colliderevent.collision_state = false;
                 UnityEngine.GameObject.Find(mainclickevent.clicked + "_temp").transform.position = UnityEngine.GameObject.Find(mainclickevent.clicked).transform.position;
@@ -153,7 +150,7 @@ public class clickevent : UnityEngine.MonoBehaviour {
                     yield return new UnityEngine.WaitForSeconds(0.01f);
                 }
             }
-            if (colliderevent.collision_state == yes) {
+            if (colliderevent.collision_state) {
                 UnityEngine.Debug.Log("Collided!");
                 colliderevent.collision_state = false;
                 UnityEngine.GameObject.Find(mainclickevent.clicked + "_temp").transform.position = UnityEngine.GameObject.Find(mainclickevent.clicked).transform.position;
@@ -177,7 +174,7 @@ public class clickevent : UnityEngine.MonoBehaviour {
                     yield return new UnityEngine.WaitForSeconds(0.01f);
                 }
             }
-            if (colliderevent.collision_state == yes) {
+            if (colliderevent.collision_state) {
                 UnityEngine.Debug.Log("Collided!");
                 colliderevent.collision_state = false;
                 UnityEngine.GameObject.Find(mainclickevent.clicked + "_temp").transform.position = UnityEngine.GameObject.Find(mainclickevent.clicked).transform.position;
@@ -200,7 +197,7 @@ public class clickevent : UnityEngine.MonoBehaviour {
                     yield return new UnityEngine.WaitForSeconds(0.01f);
                 }
             }
-            if (colliderevent.collision_state == yes) {
+            if (colliderevent.collision_state) {
                 UnityEngine.Debug.Log("Collided!");
                 colliderevent.collision_state = false;
                 // The ghost is turned back 90 degrees, then its position and rotation are copied

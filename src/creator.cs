@@ -8,7 +8,7 @@ public class creator : MonoBehaviour
     public void Start()
     {
         // thePrefab must be assigned; Start runs once, spawning one copy.
-        GameObject clone = (GameObject)Instantiate(thePrefab, transform.position, transform.rotation);
+        Instantiate(thePrefab, transform.position, transform.rotation);
     }
 
     public void Update()

@@ -122,7 +122,6 @@ public class guinavigationeventhandler : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator funup()
 	{
-		var bool_true = true;
 		if (RuntimeServices.ToBool(guinavigationeventhandler.flag))
 		{
 				guinavigationeventhandler.flag = false;
@@ -133,14 +132,14 @@ public class guinavigationeventhandler : MonoBehaviour
 				{
 						float val = GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube_temp")).transform.position.x - 0.1f;
 						Vector3 vector = GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube_temp")).transform.position;
-                        float value = (vector.x = val);
-                        Vector3 vector2 = (GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube_temp")).transform.position = vector);
+						vector.x = val;
+						GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube_temp")).transform.position = vector;
 				}
 				// This wait lets the physics step run so collidereventhandler can set
 				// collision_state for the probe's new place before it is read.
 				yield return new WaitForSeconds(0.001f);
 				// The probe is rejected if it hit another piece or any subcube left the board.
-				if (collidereventhandler.collision_state == bool_true || BorderCheck(mainclickeventhandler.clicked) == false)
+				if (collidereventhandler.collision_state || !BorderCheck(mainclickeventhandler.clicked))
 				{
 						audio.PlayOneShot(this.collide);
 						Debug.Log("Collided!");
@@ -163,8 +162,8 @@ public class guinavigationeventhandler : MonoBehaviour
 						// stays on whole-unit positions.
 						float val = GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube")).transform.position.x - 1;
 						Vector3 vector = GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube")).transform.position;
-                        float value = (vector.x = val);
-                        Vector3 vector2 = (GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube")).transform.position = vector);
+						vector.x = val;
+						GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube")).transform.position = vector;
 						// Sparkle plays for 0.2 s before smoke returns. The lock stays closed
 						// until then.
 						yield return new WaitForSeconds(0.2f);
@@ -181,7 +180,6 @@ public class guinavigationeventhandler : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator fundown()
 	{
-		var bool_true = true;
 		if (RuntimeServices.ToBool(guinavigationeventhandler.flag))
 		{
 				guinavigationeventhandler.flag = false;
@@ -190,11 +188,11 @@ public class guinavigationeventhandler : MonoBehaviour
 				{
 						float val = GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube_temp")).transform.position.x + 0.1f;
 						Vector3 vector = GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube_temp")).transform.position;
-                        float value = (vector.x = val);
-                        Vector3 vector2 = (GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube_temp")).transform.position = vector);
+						vector.x = val;
+						GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube_temp")).transform.position = vector;
 				}
 				yield return new WaitForSeconds(0.001f);
-				if (collidereventhandler.collision_state == bool_true || BorderCheck(mainclickeventhandler.clicked) == false)
+				if (collidereventhandler.collision_state || !BorderCheck(mainclickeventhandler.clicked))
 				{
 						audio.PlayOneShot(this.collide);
 						Debug.Log("Collided!");
@@ -211,8 +209,8 @@ public class guinavigationeventhandler : MonoBehaviour
 						Debug.Log(RuntimeServices.op_Addition("Not Collided", mainclickeventhandler.clicked));
 						float val = GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube")).transform.position.x + 1;
 						Vector3 vector = GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube")).transform.position;
-                        float value = (vector.x = val);
-                        Vector3 vector2 = (GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube")).transform.position = vector);
+						vector.x = val;
+						GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube")).transform.position = vector;
 						yield return new WaitForSeconds(0.2f);
 						GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube/Sparkle")).particleSystem.Stop(true);
 						GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube/Smoke")).particleSystem.Play(true);
@@ -226,7 +224,6 @@ public class guinavigationeventhandler : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator funleft()
 	{
-		var bool_true = true;
 		if (RuntimeServices.ToBool(guinavigationeventhandler.flag))
 		{
 				guinavigationeventhandler.flag = false;
@@ -235,11 +232,11 @@ public class guinavigationeventhandler : MonoBehaviour
 				{
 						float val = GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube_temp")).transform.position.z - 0.1f;
 						Vector3 vector = GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube_temp")).transform.position;
-                        float value = (vector.z = val);
-                        Vector3 vector2 = (GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube_temp")).transform.position = vector);
+						vector.z = val;
+						GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube_temp")).transform.position = vector;
 				}
 				yield return new WaitForSeconds(0.001f);
-				if (collidereventhandler.collision_state == bool_true || BorderCheck(mainclickeventhandler.clicked) == false)
+				if (collidereventhandler.collision_state || !BorderCheck(mainclickeventhandler.clicked))
 				{
 						audio.PlayOneShot(this.collide);
 						Debug.Log("Collided!");
@@ -256,8 +253,8 @@ public class guinavigationeventhandler : MonoBehaviour
 						Debug.Log(RuntimeServices.op_Addition("Not Collided", mainclickeventhandler.clicked));
 						float val = GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube")).transform.position.z - 1;
 						Vector3 vector = GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube")).transform.position;
-                        float value = (vector.z = val);
-                        Vector3 vector2 = (GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube")).transform.position = vector);
+						vector.z = val;
+						GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube")).transform.position = vector;
 						yield return new WaitForSeconds(0.2f);
 						GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube/Sparkle")).particleSystem.Stop(true);
 						GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube/Smoke")).particleSystem.Play(true);
@@ -271,7 +268,6 @@ public class guinavigationeventhandler : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator funright()
 	{
-		var bool_true = true;
 		if (RuntimeServices.ToBool(guinavigationeventhandler.flag))
 		{
 				guinavigationeventhandler.flag = false;
@@ -280,11 +276,11 @@ public class guinavigationeventhandler : MonoBehaviour
 				{
 						float val = GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube_temp")).transform.position.z + 0.1f;
 						Vector3 vector = GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube_temp")).transform.position;
-                        float value = (vector.z = val);
-                        Vector3 vector2 = (GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube_temp")).transform.position = vector);
+						vector.z = val;
+						GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube_temp")).transform.position = vector;
 				}
 				yield return new WaitForSeconds(0.001f);
-				if (collidereventhandler.collision_state == bool_true || BorderCheck(mainclickeventhandler.clicked) == false)
+				if (collidereventhandler.collision_state || !BorderCheck(mainclickeventhandler.clicked))
 				{
 						audio.PlayOneShot(this.collide);
 						Debug.Log("Collided!");
@@ -301,8 +297,8 @@ public class guinavigationeventhandler : MonoBehaviour
 						Debug.Log(RuntimeServices.op_Addition("Not Collided", mainclickeventhandler.clicked));
 						float val = GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube")).transform.position.z + 1;
 						Vector3 vector = GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube")).transform.position;
-                        float value = (vector.z = val);
-                        Vector3 vector2 = (GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube")).transform.position = vector);
+						vector.z = val;
+						GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube")).transform.position = vector;
 						yield return new WaitForSeconds(0.2f);
 						GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube/Sparkle")).particleSystem.Stop(true);
 						GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube/Smoke")).particleSystem.Play(true);
@@ -317,7 +313,6 @@ public class guinavigationeventhandler : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator funupup()
 	{
-		var bool_true = true;
 		if (RuntimeServices.ToBool(guinavigationeventhandler.flag))
 		{
 				guinavigationeventhandler.flag = false;
@@ -326,11 +321,11 @@ public class guinavigationeventhandler : MonoBehaviour
 				{
 						float val = GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube_temp")).transform.position.y + 0.1f;
 						Vector3 vector = GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube_temp")).transform.position;
-                        float value = (vector.y = val);
-                        Vector3 vector2 = (GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube_temp")).transform.position = vector);
+						vector.y = val;
+						GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube_temp")).transform.position = vector;
 				}
 				yield return new WaitForSeconds(0.001f);
-				if (collidereventhandler.collision_state == bool_true || BorderCheck(mainclickeventhandler.clicked) == false)
+				if (collidereventhandler.collision_state || !BorderCheck(mainclickeventhandler.clicked))
 				{
 						audio.PlayOneShot(this.collide);
 						Debug.Log("Collided!");
@@ -347,8 +342,8 @@ public class guinavigationeventhandler : MonoBehaviour
 						Debug.Log(RuntimeServices.op_Addition("Not Collided", mainclickeventhandler.clicked));
 						float val = GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube")).transform.position.y + 1;
 						Vector3 vector = GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube")).transform.position;
-                        float value = (vector.y = val);
-                        Vector3 vector2 = (GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube")).transform.position = vector);
+						vector.y = val;
+						GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube")).transform.position = vector;
 						yield return new WaitForSeconds(0.2f);
 						GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube/Sparkle")).particleSystem.Stop(true);
 						GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube/Smoke")).particleSystem.Play(true);
@@ -362,7 +357,6 @@ public class guinavigationeventhandler : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator fundowndown()
 	{
-		var bool_true = true;
 		if (RuntimeServices.ToBool(guinavigationeventhandler.flag))
 		{
 				guinavigationeventhandler.flag = false;
@@ -371,11 +365,11 @@ public class guinavigationeventhandler : MonoBehaviour
 				{
 						float val = GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube_temp")).transform.position.y - 0.1f;
 						Vector3 vector = GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube_temp")).transform.position;
-                        float value = (vector.y = val);
-                        Vector3 vector2 = (GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube_temp")).transform.position = vector);
+						vector.y = val;
+						GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube_temp")).transform.position = vector;
 				}
 				yield return new WaitForSeconds(0.001f);
-				if (collidereventhandler.collision_state == bool_true || BorderCheck(mainclickeventhandler.clicked) == false)
+				if (collidereventhandler.collision_state || !BorderCheck(mainclickeventhandler.clicked))
 				{
 						audio.PlayOneShot(this.collide);
 						Debug.Log("Collided!");
@@ -392,8 +386,8 @@ public class guinavigationeventhandler : MonoBehaviour
 						Debug.Log(RuntimeServices.op_Addition("Not Collided", mainclickeventhandler.clicked));
 						float val = GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube")).transform.position.y - 1;
 						Vector3 vector = GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube")).transform.position;
-                        float value = (vector.y = val);
-                        Vector3 vector2 = (GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube")).transform.position = vector);
+						vector.y = val;
+						GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube")).transform.position = vector;
 						yield return new WaitForSeconds(0.2f);
 						GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube/Sparkle")).particleSystem.Stop(true);
 						GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube/Smoke")).particleSystem.Play(true);
@@ -408,7 +402,6 @@ public class guinavigationeventhandler : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator funrotateleft()
 	{
-		var bool_true = true;
 		if (RuntimeServices.ToBool(guinavigationeventhandler.flag))
 		{
 				guinavigationeventhandler.flag = false;
@@ -419,7 +412,7 @@ public class guinavigationeventhandler : MonoBehaviour
 						GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube_temp")).transform.RotateAround(GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube_temp")).transform.FindChild("SubCube1").transform.position, Vector3.up, -10f);
 				}
 				yield return new WaitForSeconds(0.001f);
-				if (collidereventhandler.collision_state == bool_true || BorderCheck(mainclickeventhandler.clicked) == false)
+				if (collidereventhandler.collision_state || !BorderCheck(mainclickeventhandler.clicked))
 				{
 						audio.PlayOneShot(this.collide);
 						Debug.Log("Collided!");
@@ -454,7 +447,6 @@ public class guinavigationeventhandler : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator funrotateright()
 	{
-		var bool_true = true;
 		if (RuntimeServices.ToBool(guinavigationeventhandler.flag))
 		{
 				guinavigationeventhandler.flag = false;
@@ -464,7 +456,7 @@ public class guinavigationeventhandler : MonoBehaviour
 						GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube_temp")).transform.RotateAround(GameObject.Find(RuntimeServices.op_Addition(mainclickeventhandler.clicked, "/Cube_temp")).transform.FindChild("SubCube1").transform.position, Vector3.up, 10f);
 				}
 				yield return new WaitForSeconds(0.001f);
-				if (collidereventhandler.collision_state == bool_true || BorderCheck(mainclickeventhandler.clicked) == false)
+				if (collidereventhandler.collision_state || !BorderCheck(mainclickeventhandler.clicked))
 				{
 						audio.PlayOneShot(this.collide);
 						Debug.Log("Collided!");

@@ -13,7 +13,6 @@ public class laser : UnityEngine.MonoBehaviour {
         line.useWorldSpace = false;
         line.SetVertexCount(2);
         UnityEngine.RaycastHit hit;
-        hit = default(UnityEngine.RaycastHit);
         // With no collider ahead, hit keeps its default value and its collider is null.
         UnityEngine.Physics.Raycast(transform.position, transform.forward, out hit);
         // A hit ends the beam at the hit distance; otherwise it is drawn 5000 units long.

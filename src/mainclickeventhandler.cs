@@ -4,7 +4,6 @@ using Boo.Lang.Runtime;
 [System.Serializable()]
 public class mainclickeventhandler : MonoBehaviour {
 	public mainclickeventhandler() {
-		return;
 	}
 	
 	/// <summary>
@@ -15,15 +14,13 @@ public class mainclickeventhandler : MonoBehaviour {
 	
 	public virtual void Start() {
 		clicked = null;
-		return;
 	}
 	
 	public virtual void Update() {
-		return;
 	}
 	
 	public virtual void OnMouseDown() {
-		if (!(transform.parent != null)) {
+		if (transform.parent == null) {
 			return;
 		}
 		// The guard only ensures a parent exists, but the name is read from the grandparent, so an
@@ -45,10 +42,8 @@ public class mainclickeventhandler : MonoBehaviour {
 		for (index = 1; GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition(clicked, "/Cube/SubCube"), index)) != null; ++index) {
 			GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition(clicked, "/Cube/SubCube"), index)).renderer.material.mainTexture = (Texture)Resources.Load("materials/kutusecili");
 		}
-		return;
 	}
 	
 	public virtual void Main() {
-		return;
 	}
 }

@@ -58,7 +58,6 @@ public class navigationeventhandler : MonoBehaviour {
 	/// report, and only then is the real Cube moved or turned, or the ghost sent back.
 	/// </summary>
 	public virtual IEnumerator OnMouseDown () {
-		bool state = true;
 		// flag acts as a lock shared by all buttons because it is static: while one move animates,
 		// further clicks on any button are ignored until flag is set back to true at the end.
 		if ((bool) flag) {
@@ -81,7 +80,7 @@ public class navigationeventhandler : MonoBehaviour {
 				// collision_state is read only after the animation and is cleared on both
 				// branches, so a collision seen during this move cannot carry over to the next
 				// one.
-				if ((collidereventhandler.collision_state == state || !BorderCheck(mainclickeventhandler.clicked))) {
+				if (collidereventhandler.collision_state || !BorderCheck(mainclickeventhandler.clicked)) {
 					Debug.Log("Collided!");
 					collidereventhandler.collision_state = false;
 					// On failure the ghost is put back onto the real piece, which has not moved,
@@ -110,7 +109,7 @@ public class navigationeventhandler : MonoBehaviour {
 						yield return new WaitForSeconds(0.01f);
 					}
 					
-					if ((collidereventhandler.collision_state == state || !BorderCheck(mainclickeventhandler.clicked))) {
+					if (collidereventhandler.collision_state || !BorderCheck(mainclickeventhandler.clicked)) {
 						Debug.Log("Collided!");
 						collidereventhandler.collision_state = false;
 						GameObject.Find(mainclickeventhandler.clicked + "/Cube_temp").transform.position = GameObject.Find(mainclickeventhandler.clicked + "/Cube").transform.position;
@@ -135,7 +134,7 @@ public class navigationeventhandler : MonoBehaviour {
 							yield return new WaitForSeconds(0.01f);
 						}
 						
-						if ((collidereventhandler.collision_state == state || !BorderCheck(mainclickeventhandler.clicked))) {
+						if (collidereventhandler.collision_state || !BorderCheck(mainclickeventhandler.clicked)) {
 							Debug.Log("Collided!");
 							collidereventhandler.collision_state = false;
 							GameObject.Find(mainclickeventhandler.clicked + "/Cube_temp").transform.position = GameObject.Find(mainclickeventhandler.clicked + "/Cube").transform.position;
@@ -160,7 +159,7 @@ public class navigationeventhandler : MonoBehaviour {
 								yield return new WaitForSeconds(0.01f);
 							}
 							
-							if ((collidereventhandler.collision_state == state || !BorderCheck(mainclickeventhandler.clicked))) {
+							if (collidereventhandler.collision_state || !BorderCheck(mainclickeventhandler.clicked)) {
 								Debug.Log("Collided!");
 								collidereventhandler.collision_state = false;
 								GameObject.Find(mainclickeventhandler.clicked + "/Cube_temp").transform.position = GameObject.Find(mainclickeventhandler.clicked + "/Cube").transform.position;
@@ -187,7 +186,7 @@ public class navigationeventhandler : MonoBehaviour {
 									yield return new WaitForSeconds(0.01f);
 								}
 								
-								if ((collidereventhandler.collision_state == state || !BorderCheck(mainclickeventhandler.clicked))) {
+								if (collidereventhandler.collision_state || !BorderCheck(mainclickeventhandler.clicked)) {
 									Debug.Log("Collided!");
 									collidereventhandler.collision_state = false;
 									GameObject.Find(mainclickeventhandler.clicked + "/Cube_temp").transform.position = GameObject.Find(mainclickeventhandler.clicked + "/Cube").transform.position;
@@ -212,7 +211,7 @@ public class navigationeventhandler : MonoBehaviour {
 										yield return new WaitForSeconds(0.01f);
 									}
 									
-									if ((collidereventhandler.collision_state == state || !BorderCheck(mainclickeventhandler.clicked))) {
+									if (collidereventhandler.collision_state || !BorderCheck(mainclickeventhandler.clicked)) {
 										Debug.Log("Collided!");
 										collidereventhandler.collision_state = false;
 										GameObject.Find(mainclickeventhandler.clicked + "/Cube_temp").transform.position = GameObject.Find(mainclickeventhandler.clicked + "/Cube").transform.position;
@@ -237,7 +236,7 @@ public class navigationeventhandler : MonoBehaviour {
 											yield return new WaitForSeconds(0.01f);
 										}
 										
-										if ((collidereventhandler.collision_state == state || !BorderCheck(mainclickeventhandler.clicked))) {
+										if (collidereventhandler.collision_state || !BorderCheck(mainclickeventhandler.clicked)) {
 											Debug.Log("Collided!");
 											collidereventhandler.collision_state = false;
 											// The quarter turn is undone first, and then position
@@ -265,7 +264,7 @@ public class navigationeventhandler : MonoBehaviour {
 												yield return new WaitForSeconds(0.01f);
 											}
 											
-											if ((collidereventhandler.collision_state == state || !BorderCheck(mainclickeventhandler.clicked))) {
+											if (collidereventhandler.collision_state || !BorderCheck(mainclickeventhandler.clicked)) {
 												Debug.Log("Collided!");
 												collidereventhandler.collision_state = false;
 												GameObject.Find(mainclickeventhandler.clicked + "/Cube_temp").transform.RotateAround(GameObject.Find(mainclickeventhandler.clicked + "/Cube_temp").transform.FindChild("SubCube1").transform.position, Vector3.up, -90f);
@@ -289,7 +288,7 @@ public class navigationeventhandler : MonoBehaviour {
 													yield return new WaitForSeconds(0.01f);
 												}
 												
-												if ((collidereventhandler.collision_state == state || !BorderCheck(mainclickeventhandler.clicked))) {
+												if (collidereventhandler.collision_state || !BorderCheck(mainclickeventhandler.clicked)) {
 													Debug.Log("Collided!");
 													collidereventhandler.collision_state = false;
 													GameObject.Find(mainclickeventhandler.clicked + "/Cube_temp").transform.RotateAround(GameObject.Find(mainclickeventhandler.clicked + "/Cube_temp").transform.FindChild("SubCube1").transform.position, Vector3.up, 90f);

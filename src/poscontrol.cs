@@ -13,55 +13,43 @@ public class poscontrol : UnityEngine.MonoBehaviour {
         float xside1 = UnityEngine.GameObject.Find("side1").transform.position.x;
         float zside2 = UnityEngine.GameObject.Find("side2").transform.position.z;
         {
-            float coord;
             UnityEngine.Vector3 pos;
             // cubelast_side1 takes side1's x and this object's y and z.
-            coord = xside1;
             // Each axis is written in a separate read-modify-write, because a position is a struct
             // copy and must be assigned back to take effect.
             pos = transform.gameObject.transform.FindChild("cubelast_side1").transform.position;
-            pos.x = coord;
+            pos.x = xside1;
             transform.gameObject.transform.FindChild("cubelast_side1").transform.position = pos;
         }
         {
-            float coord;
             UnityEngine.Vector3 pos;
-            coord = y;
             pos = transform.gameObject.transform.FindChild("cubelast_side1").transform.position;
-            pos.y = coord;
+            pos.y = y;
             transform.gameObject.transform.FindChild("cubelast_side1").transform.position = pos;
         }
         {
-            float coord;
             UnityEngine.Vector3 pos;
-            coord = z;
             pos = transform.gameObject.transform.FindChild("cubelast_side1").transform.position;
-            pos.z = coord;
+            pos.z = z;
             transform.gameObject.transform.FindChild("cubelast_side1").transform.position = pos;
         }
         {
-            float coord;
             UnityEngine.Vector3 pos;
             // cubelast_side2 takes this object's x and y and side2's z.
-            coord = x;
             pos = transform.gameObject.transform.FindChild("cubelast_side2").transform.position;
-            pos.x = coord;
+            pos.x = x;
             transform.gameObject.transform.FindChild("cubelast_side2").transform.position = pos;
         }
         {
-            float coord;
             UnityEngine.Vector3 pos;
-            coord = y;
             pos = transform.gameObject.transform.FindChild("cubelast_side2").transform.position;
-            pos.y = coord;
+            pos.y = y;
             transform.gameObject.transform.FindChild("cubelast_side2").transform.position = pos;
         }
         {
-            float coord;
             UnityEngine.Vector3 pos;
-            coord = zside2;
             pos = transform.gameObject.transform.FindChild("cubelast_side2").transform.position;
-            pos.z = coord;
+            pos.z = zside2;
             transform.gameObject.transform.FindChild("cubelast_side2").transform.position = pos;
         }
     }

@@ -35,7 +35,6 @@ public class rightjoystick : MonoBehaviour
 		Rect inset = gameObject.guiTexture.pixelInset;
 		inset.width = size;
 		gameObject.guiTexture.pixelInset = inset;
-		size = realwidth * 3 / 20;
 		inset = gameObject.guiTexture.pixelInset;
 		inset.height = size;
 		gameObject.guiTexture.pixelInset = inset;
@@ -65,7 +64,6 @@ public class rightjoystick : MonoBehaviour
 		circleInset = gameObject.transform.FindChild("circle").guiTexture.pixelInset;
 		circleInset.width = circleSize;
 		gameObject.transform.FindChild("circle").guiTexture.pixelInset = circleInset;
-		circleSize = gameObject.guiTexture.pixelInset.width + circleradius;
 		circleInset = gameObject.transform.FindChild("circle").guiTexture.pixelInset;
 		circleInset.height = circleSize;
 		gameObject.transform.FindChild("circle").guiTexture.pixelInset = circleInset;
@@ -95,7 +93,6 @@ public class rightjoystick : MonoBehaviour
 			inset = gameObject.guiTexture.pixelInset;
 			inset.width = size;
 			gameObject.guiTexture.pixelInset = inset;
-			size = realwidth * 3 / 20;
 			inset = gameObject.guiTexture.pixelInset;
 			inset.height = size;
 			gameObject.guiTexture.pixelInset = inset;
@@ -120,7 +117,6 @@ public class rightjoystick : MonoBehaviour
 			circleInset = gameObject.transform.FindChild("circle").guiTexture.pixelInset;
 			circleInset.width = circleSize;
 			gameObject.transform.FindChild("circle").guiTexture.pixelInset = circleInset;
-			circleSize = gameObject.guiTexture.pixelInset.width + circleradius;
 			circleInset = gameObject.transform.FindChild("circle").guiTexture.pixelInset;
 			circleInset.height = circleSize;
 			gameObject.transform.FindChild("circle").guiTexture.pixelInset = circleInset;
