@@ -661,33 +661,33 @@ public class GameCheck : MonoBehaviour
 			Debug.Log("score:" + yx[0, 0]);
 			// Sub-cube numbering starts at 1. The search for a piece stops at the first missing
 			// index, so a gap in the numbering hides every later sub-cube of that piece.
-			int ind = 1;
-			bool temp = false;
-			while (!temp)
+			int index = 1;
+			bool done = false;
+			while (!done)
 			{
-				GameObject temp_gameobject = GameObject.Find(ComponentList[i] + "/Cube/SubCube" + ind);
-				if (temp_gameobject == null)
+				GameObject subCube = GameObject.Find(ComponentList[i] + "/Cube/SubCube" + index);
+				if (subCube == null)
 				{
-					temp = true;
+					done = true;
 				}
 				// A sub-cube raised above row 9 lies outside the 10x10 views and is not counted;
 				// every target counts all 27 sub-cubes, so no target matches without it.
-				else if (Mathf.Round(temp_gameobject.transform.position.y) < 10)
+				else if (Mathf.Round(subCube.transform.position.y) < 10)
 				{
-					Vector3 temp_pos = temp_gameobject.transform.position;
-					Debug.Log(temp_pos + ":" + temp_pos.x + "-" + temp_pos.y);
+					Vector3 position = subCube.transform.position;
+					Debug.Log(position + ":" + position.x + "-" + position.y);
 					// Positions are snapped to whole units. Mathf.Round sends a .5 value to the
 					// even neighbour, so 2.5 becomes 2 and 3.5 becomes 4.
-					float i2 = Mathf.Round(temp_gameobject.transform.position.y);
-					float j = Mathf.Round(temp_gameobject.transform.position.x);
+					float row = Mathf.Round(subCube.transform.position.y);
+					float column = Mathf.Round(subCube.transform.position.x);
 					// Adds one to the count for this (y, x) cell. Two sub-cubes lined up along z
 					// give that cell a 2.
-					yx[(int)i2, (int)j]++;
-					float j2Z = Mathf.Round(temp_gameobject.transform.position.z);
+					yx[(int)row, (int)column]++;
+					float depth = Mathf.Round(subCube.transform.position.z);
 					// Adds one to the count for this (y, z) cell in the side view.
-					yz[(int)i2, (int)j2Z]++;
+					yz[(int)row, (int)depth]++;
 				}
-				ind++;
+				index++;
 			}
 		}
 	}
@@ -778,20 +778,20 @@ public class GameCheck : MonoBehaviour
 	/// <summary>
 	/// Slides a window over every offset (i, j) of the 10x10 yx grid and compares it cell by cell
 	/// with target. It returns true at the first offset where all compared cells are equal. With
-	/// width 3, i takes offsets 0 through 7. With width and height both 0 the window is empty, so
+	/// 3 rows, i takes offsets 0 through 7. With no rows and no columns the window is empty, so
 	/// the first offset already returns true.
 	/// </summary>
-	public static bool checkYX(int width, int height)
+	public static bool checkYX(int rows, int columns)
 	{
 		bool exists = true;
-		for (int i = 0; i < 10 - width + 1; i++)
+		for (int i = 0; i < 10 - rows + 1; i++)
 		{
-			for (int j = 0; j < 10 - height + 1; j++)
+			for (int j = 0; j < 10 - columns + 1; j++)
 			{
 				// The && exists condition stops scanning this offset at the first mismatch.
-				for (int k = i; k < i + width && exists; k++)
+				for (int k = i; k < i + rows && exists; k++)
 				{
-					for (int l = j; l < j + height && exists; l++)
+					for (int l = j; l < j + columns && exists; l++)
 					{
 						if (yx[k, l] != target[k - i, l - j])
 						{
@@ -813,16 +813,16 @@ public class GameCheck : MonoBehaviour
 	/// <summary>
 	/// Same sliding window as checkYX, comparing yx with target2.
 	/// </summary>
-	public static bool checkYX2(int width, int height)
+	public static bool checkYX2(int rows, int columns)
 	{
 		bool exists = true;
-		for (int i = 0; i < 10 - width + 1; i++)
+		for (int i = 0; i < 10 - rows + 1; i++)
 		{
-			for (int j = 0; j < 10 - height + 1; j++)
+			for (int j = 0; j < 10 - columns + 1; j++)
 			{
-				for (int k = i; k < i + width && exists; k++)
+				for (int k = i; k < i + rows && exists; k++)
 				{
-					for (int l = j; l < j + height && exists; l++)
+					for (int l = j; l < j + columns && exists; l++)
 					{
 						if (yx[k, l] != target2[k - i, l - j])
 						{
@@ -843,16 +843,16 @@ public class GameCheck : MonoBehaviour
 	/// <summary>
 	/// Same sliding window, comparing the side view yz with target2.
 	/// </summary>
-	public static bool checkYZ(int width, int height)
+	public static bool checkYZ(int rows, int columns)
 	{
 		bool exists = true;
-		for (int i = 0; i < 10 - width + 1; i++)
+		for (int i = 0; i < 10 - rows + 1; i++)
 		{
-			for (int j = 0; j < 10 - height + 1; j++)
+			for (int j = 0; j < 10 - columns + 1; j++)
 			{
-				for (int k = i; k < i + width && exists; k++)
+				for (int k = i; k < i + rows && exists; k++)
 				{
-					for (int l = j; l < j + height && exists; l++)
+					for (int l = j; l < j + columns && exists; l++)
 					{
 						if (yz[k, l] != target2[k - i, l - j])
 						{
@@ -873,16 +873,16 @@ public class GameCheck : MonoBehaviour
 	/// <summary>
 	/// Same sliding window, comparing yz with target.
 	/// </summary>
-	public static bool checkYZ2(int width, int height)
+	public static bool checkYZ2(int rows, int columns)
 	{
 		bool exists = true;
-		for (int i = 0; i < 10 - width + 1; i++)
+		for (int i = 0; i < 10 - rows + 1; i++)
 		{
-			for (int j = 0; j < 10 - height + 1; j++)
+			for (int j = 0; j < 10 - columns + 1; j++)
 			{
-				for (int k = i; k < i + width && exists; k++)
+				for (int k = i; k < i + rows && exists; k++)
 				{
-					for (int l = j; l < j + height && exists; l++)
+					for (int l = j; l < j + columns && exists; l++)
 					{
 						if (yz[k, l] != target[k - i, l - j])
 						{
@@ -903,16 +903,16 @@ public class GameCheck : MonoBehaviour
 	/// <summary>
 	/// Same sliding window, comparing yz with the mirrored target.
 	/// </summary>
-	public static bool checkYZ2rev(int width, int height)
+	public static bool checkYZ2rev(int rows, int columns)
 	{
 		bool exists = true;
-		for (int i = 0; i < 10 - width + 1; i++)
+		for (int i = 0; i < 10 - rows + 1; i++)
 		{
-			for (int j = 0; j < 10 - height + 1; j++)
+			for (int j = 0; j < 10 - columns + 1; j++)
 			{
-				for (int k = i; k < i + width && exists; k++)
+				for (int k = i; k < i + rows && exists; k++)
 				{
-					for (int l = j; l < j + height && exists; l++)
+					for (int l = j; l < j + columns && exists; l++)
 					{
 						if (yz[k, l] != targetrev[k - i, l - j])
 						{
@@ -933,16 +933,16 @@ public class GameCheck : MonoBehaviour
 	/// <summary>
 	/// Same sliding window, comparing yz with the mirrored target2.
 	/// </summary>
-	public static bool checkYZrev(int width, int height)
+	public static bool checkYZrev(int rows, int columns)
 	{
 		bool exists = true;
-		for (int i = 0; i < 10 - width + 1; i++)
+		for (int i = 0; i < 10 - rows + 1; i++)
 		{
-			for (int j = 0; j < 10 - height + 1; j++)
+			for (int j = 0; j < 10 - columns + 1; j++)
 			{
-				for (int k = i; k < i + width && exists; k++)
+				for (int k = i; k < i + rows && exists; k++)
 				{
-					for (int l = j; l < j + height && exists; l++)
+					for (int l = j; l < j + columns && exists; l++)
 					{
 						if (yz[k, l] != target2rev[k - i, l - j])
 						{

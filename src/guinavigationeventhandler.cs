@@ -74,43 +74,43 @@ public class guinavigationeventhandler : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Returns false if any child "SubCube1", "SubCube2", ... under obje/Cube_temp lies outside x
+	/// Returns false if any child "SubCube1", "SubCube2", ... under piece/Cube_temp lies outside x
 	/// and z in [-0.1, 9.1]. That is a 0..9 grid with 0.1 slack for float drift. y is not checked.
 	/// Numbering must be consecutive from 1: the scan stops at the first missing index, so a gap
 	/// hides later subcubes, and a piece with no SubCube1 passes.
 	/// </summary>
-	public virtual bool BorderCheck(string obje)
+	public virtual bool BorderCheck(string piece)
 	{
-		int temp = 1;
+		int index = 1;
 		while (true)
 		{
-				// Find by path "obje/Cube_temp/SubCubeN", e.g. "A/Cube_temp/SubCube3" when temp is
+				// Find by path "piece/Cube_temp/SubCubeN", e.g. "A/Cube_temp/SubCube3" when index is
 				// 3.
-				GameObject sb = GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition(obje, "/Cube_temp/SubCube"), temp));
-				GameObject par = GameObject.Find(RuntimeServices.op_Addition(obje, "/Cube_temp"));
-				if (sb == null)
+				GameObject subCube = GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition(piece, "/Cube_temp/SubCube"), index));
+				GameObject parent = GameObject.Find(RuntimeServices.op_Addition(piece, "/Cube_temp"));
+				if (subCube == null)
 				{
 						break;
 				}
-				Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("SubCube", temp), "="), sb.transform.position), "-Parent"), par.transform.position));
+				Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("SubCube", index), "="), subCube.transform.position), "-Parent"), parent.transform.position));
 				// World positions are tested, so the bounds hold after rotation as well.
-				if (sb.transform.position.x < -0.1f)
+				if (subCube.transform.position.x < -0.1f)
 				{
 						return false;
 				}
-				if (sb.transform.position.x > 9.1f)
+				if (subCube.transform.position.x > 9.1f)
 				{
 						return false;
 				}
-				if (sb.transform.position.z < -0.1f)
+				if (subCube.transform.position.z < -0.1f)
 				{
 						return false;
 				}
-				if (sb.transform.position.z > 9.1f)
+				if (subCube.transform.position.z > 9.1f)
 				{
 						return false;
 				}
-				temp++;
+				index++;
 		}
 		return true;
 	}
@@ -506,22 +506,21 @@ public class guinavigationeventhandler : MonoBehaviour
         double yLeft = (heightscreenvertical_2);
         double xRight = (widthrectangle + 20);
         double yRight = (heightscreenvertical_2);
-		int c = widthrectangle;
         // The right-hand pair sits 10 px from the edge with a 10 px gap. At 800 px width, UpUp has
         // x 680 and DownDown has x 740.
         double xUpup = (widthscreenhorizontal - 10 - widthrectangle - widthrectangle - 10);
         double yUpup = (heightscreenvertical_2 - 25);
         double xDowndown = (widthscreenhorizontal - 10 - widthrectangle);
         double yDowndown = (heightscreenvertical_2 - 25);
-        double xRotatelefttemp = (widthscreenhorizontal - 10 - widthrectangle - widthrectangle - 10);
+        double xRotateleft = (widthscreenhorizontal - 10 - widthrectangle - widthrectangle - 10);
         // The rotate row sits 60 px below the raise/lower row.
-        double yRotatelefttemp = (heightscreenvertical_2 - 25 + widthrectangle + 10);
-        double xRotaterighttemp = (widthscreenhorizontal - 10 - widthrectangle);
-        double yRotaterighttemp = (heightscreenvertical_2 - 25 + widthrectangle + 10);
+        double yRotateleft = (heightscreenvertical_2 - 25 + widthrectangle + 10);
+        double xRotateright = (widthscreenhorizontal - 10 - widthrectangle);
+        double yRotateright = (heightscreenvertical_2 - 25 + widthrectangle + 10);
 
         // This is an else-if chain, so at most one move starts per call. Once a button returns
         // true, the buttons after it are not drawn in that pass.
-        if (GUI.Button(new Rect((float)xUp, (float)yUp, (float)c, (float)c), this.up))
+        if (GUI.Button(new Rect((float)xUp, (float)yUp, widthrectangle, widthrectangle), this.up))
 		{
                 // With yaw near 0, screen up means +z. With yaw near 270, it means -x. Each
                 // quadrant turns the mapping a quarter. The other arrows follow the same rotation.
@@ -534,7 +533,7 @@ public class guinavigationeventhandler : MonoBehaviour
                 if (currentRotation >= 45 && currentRotation < 135)
                     StartCoroutine(fundown());
 		}
-		else if (GUI.Button(new Rect((float)xDown, (float)yDown, (float)c, (float)c), this.down))
+		else if (GUI.Button(new Rect((float)xDown, (float)yDown, widthrectangle, widthrectangle), this.down))
 		{
                 if (currentRotation >= 315 || currentRotation < 45)
                     StartCoroutine(funleft());
@@ -545,7 +544,7 @@ public class guinavigationeventhandler : MonoBehaviour
                 if (currentRotation >= 45 && currentRotation < 135)
                     StartCoroutine(funup());
 		}
-		else if (GUI.Button(new Rect((float)xLeft, (float)yLeft, (float)c, (float)c), this.left))
+		else if (GUI.Button(new Rect((float)xLeft, (float)yLeft, widthrectangle, widthrectangle), this.left))
 		{
 				if (currentRotation >= 315 || currentRotation < 45)
 						StartCoroutine(funup());
@@ -556,7 +555,7 @@ public class guinavigationeventhandler : MonoBehaviour
 				if (currentRotation >= 45 && currentRotation < 135)
 						StartCoroutine(funright());
 		}
-		else if (GUI.Button(new Rect((float)xRight, (float)yRight, (float)c, (float)c), this.right))
+		else if (GUI.Button(new Rect((float)xRight, (float)yRight, widthrectangle, widthrectangle), this.right))
 		{
 				if (currentRotation >= 315 || currentRotation < 45)
 						StartCoroutine(fundown());
@@ -567,19 +566,19 @@ public class guinavigationeventhandler : MonoBehaviour
 				if (currentRotation >= 45 && currentRotation < 135)
 						StartCoroutine(funleft());
 		}
-		else if (GUI.Button(new Rect((float)xUpup, (float)yUpup, (float)c, (float)c), this.upup))
+		else if (GUI.Button(new Rect((float)xUpup, (float)yUpup, widthrectangle, widthrectangle), this.upup))
 		{
 				StartCoroutine(funupup());
 		}
-		else if (GUI.Button(new Rect((float)xDowndown, (float)yDowndown, (float)c, (float)c), this.downdown))
+		else if (GUI.Button(new Rect((float)xDowndown, (float)yDowndown, widthrectangle, widthrectangle), this.downdown))
 		{
 				StartCoroutine(fundowndown());
 		}
-		else if (GUI.Button(new Rect((float)xRotaterighttemp, (float)yRotaterighttemp, (float)c, (float)c), this.rotateright))
+		else if (GUI.Button(new Rect((float)xRotateright, (float)yRotateright, widthrectangle, widthrectangle), this.rotateright))
 		{
 				StartCoroutine(funrotateright());
 		}
-		else if (GUI.Button(new Rect((float)xRotatelefttemp, (float)yRotatelefttemp, (float)c, (float)c), this.rotateleft))
+		else if (GUI.Button(new Rect((float)xRotateleft, (float)yRotateleft, widthrectangle, widthrectangle), this.rotateleft))
 		{
 				StartCoroutine(funrotateleft());
 		}
@@ -596,27 +595,27 @@ public class guinavigationeventhandler : MonoBehaviour
 	/// </summary>
 	public virtual string timebar()
 	{
-		string minutesocial = null;
-		string secondssocial = null;
+		string minutesText = null;
+		string secondsText = null;
 		// Both parts come from the same rounded value, so 59.6 gives "01:00", not "00:60".
 		int seconds = (int)(Mathf.Round((float)totaltime) % 60);
 		int minutes = (int)(Mathf.Round((float)totaltime) / 60);
 		if (minutes < 10)
 		{
-				minutesocial = "0" + minutes;
+				minutesText = "0" + minutes;
 		}
 		else
 		{
-				minutesocial = string.Empty + minutes;
+				minutesText = string.Empty + minutes;
 		}
 		if (seconds < 10)
 		{
-				secondssocial = "0" + seconds;
+				secondsText = "0" + seconds;
 		}
 		else
 		{
-				secondssocial = string.Empty + seconds;
+				secondsText = string.Empty + seconds;
 		}
-		return RuntimeServices.op_Addition(RuntimeServices.op_Addition(minutesocial, ":"), secondssocial);
+		return RuntimeServices.op_Addition(RuntimeServices.op_Addition(minutesText, ":"), secondsText);
 	}
 }

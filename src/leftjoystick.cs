@@ -450,18 +450,18 @@ public class leftjoystick : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Walks the children SubCube1, SubCube2, ... under obje/Cube_temp and stops at the first
+	/// Walks the children SubCube1, SubCube2, ... under piece/Cube_temp and stops at the first
 	/// missing number, so the numbering must have no gaps. If there are no sub-cubes it returns
 	/// true.
 	/// </summary>
-	public virtual bool BorderCheck(string obje)
+	public virtual bool BorderCheck(string piece)
 	{
 		int index = 1;
 		bool done = false;
 		for (; !done; index++)
 		{
-			GameObject subCube = GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition(obje, "/Cube_temp/SubCube"), index));
-			GameObject parent = GameObject.Find(RuntimeServices.op_Addition(obje, "/Cube_temp"));
+			GameObject subCube = GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition(piece, "/Cube_temp/SubCube"), index));
+			GameObject parent = GameObject.Find(RuntimeServices.op_Addition(piece, "/Cube_temp"));
 			if (subCube == null)
 			{
 				done = true;

@@ -10,11 +10,11 @@ public class light1 : UnityEngine.MonoBehaviour {
         float sideX = UnityEngine.GameObject.Find("side1").transform.position.x;
         // Distance along x from side1 to this light; zero makes both divisions below produce
         // infinity.
-        float ydis = (transform.gameObject.transform.position.x - sideX);
-        // Example: with ydis 2, the angle is (126.82 - 38.74) / 2 = 44.04 degrees.
-        float angle = (126.82f - 38.74f) / ydis;
-        // Range grows linearly with distance: ydis 11.01 gives a range of 30.
-        float autorange = (30 * ydis / 11.010f);
+        float distance = (transform.gameObject.transform.position.x - sideX);
+        // Example: with distance 2, the angle is (126.82 - 38.74) / 2 = 44.04 degrees.
+        float angle = (126.82f - 38.74f) / distance;
+        // Range grows linearly with distance: a distance of 11.01 gives a range of 30.
+        float autorange = (30 * distance / 11.010f);
         UnityEngine.Debug.Log("autorange:" + autorange);
         transform.gameObject.light.spotAngle = angle;
         transform.gameObject.light.range = autorange;

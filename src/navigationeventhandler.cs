@@ -31,14 +31,14 @@ public class navigationeventhandler : MonoBehaviour {
 	/// Returns true when every sub-cube of the ghost copy of the named piece lies on the board,
 	/// false as soon as one lies outside.
 	/// </summary>
-	public virtual bool BorderCheck (string obje) {
+	public virtual bool BorderCheck (string piece) {
 		int i = 1;
 		while (true) {
 			// Sub-cubes must be named SubCube1, SubCube2, ... with no gaps; the first missing
 			// index ends the scan and counts as in bounds, so a gap hides every later sub-cube
 			// from the check.
-			GameObject cube = GameObject.Find((obje + "/Cube_temp/SubCube") + i);
-			GameObject parent = GameObject.Find(obje + "/Cube_temp");
+			GameObject cube = GameObject.Find((piece + "/Cube_temp/SubCube") + i);
+			GameObject parent = GameObject.Find(piece + "/Cube_temp");
 			if (cube == null) {
 				return true;
 			}

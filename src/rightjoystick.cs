@@ -338,12 +338,12 @@ public class rightjoystick : MonoBehaviour
 	}
 
 	/// <summary>
-	/// This checks every SubCube1, SubCube2, … under obje/Cube_temp in order until a name is
+	/// This checks every SubCube1, SubCube2, … under piece/Cube_temp in order until a name is
 	/// missing. Numbering must be unbroken: a gap hides every later sub-cube. It returns true when
 	/// all sub-cubes have x and z within -0.1..9.1, which allows 0.1 of float slack around 0..9. It
 	/// also returns true when there are no sub-cubes at all.
 	/// </summary>
-	public virtual bool BorderCheck(string obje)
+	public virtual bool BorderCheck(string piece)
 	{
 		int index = 1;
 		bool done;
@@ -351,8 +351,8 @@ public class rightjoystick : MonoBehaviour
 		GameObject parent;
 		for (done = false; !done; index++)
 		{
-			subcube = GameObject.Find(obje + "/Cube_temp/SubCube" + index);
-			parent = GameObject.Find(obje + "/Cube_temp");
+			subcube = GameObject.Find(piece + "/Cube_temp/SubCube" + index);
+			parent = GameObject.Find(piece + "/Cube_temp");
 			if (subcube == null)
 			{
 				done = true;
