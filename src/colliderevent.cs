@@ -5,8 +5,6 @@ public class colliderevent : UnityEngine.MonoBehaviour {
 
     public colliderevent() {
     }
-    static colliderevent() {
-    }
     public virtual void Start() {
     }
     public virtual void Update() {

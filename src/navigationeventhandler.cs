@@ -42,11 +42,11 @@ public class navigationeventhandler : MonoBehaviour {
 			if (cube == null) {
 				return true;
 			}
-			Debug.Log((((((("SubCube" + i) + "=") + cube.transform.position) + "-Parent") + parent.transform.position)));
+			Debug.Log("SubCube" + i + "=" + cube.transform.position + "-Parent" + parent.transform.position);
 			// Bounds are checked on world x and z only, with a 0.1 tolerance either side of the
 			// 0..9 cell range, so float drift after the ten 0.1 steps or after a rotation does not
 			// fail a piece resting on an edge cell. Height (y) is never bounded here.
-			if (((((cube.transform.position.x < -0.1f) || (cube.transform.position.x > 9.1f)) || (cube.transform.position.z < -0.1f)) || (cube.transform.position.z > 9.1f))) {
+			if (cube.transform.position.x < -0.1f || cube.transform.position.x > 9.1f || cube.transform.position.z < -0.1f || cube.transform.position.z > 9.1f) {
 				return false;
 			}
 			i++;
@@ -63,7 +63,7 @@ public class navigationeventhandler : MonoBehaviour {
 		if ((bool) flag) {
 			flag = false;
 			int i;
-			Debug.Log(("On mouse down!" + mainclickeventhandler.clicked));
+			Debug.Log("On mouse down!" + mainclickeventhandler.clicked);
 			if (gameObject.name == "Up") {
 				operation = "Up";
 				// Ten steps of 0.1 make exactly one board cell; the real piece below moves by 1 to

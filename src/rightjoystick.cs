@@ -580,11 +580,7 @@ public class rightjoystick : MonoBehaviour
 	{
 	}
 
-	public rightjoystick() : base()
-	{
-	}
-
-	static rightjoystick()
+	public rightjoystick()
 	{
 	}
 }
