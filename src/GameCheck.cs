@@ -678,12 +678,12 @@ public class GameCheck : MonoBehaviour
 					Debug.Log(position + ":" + position.x + "-" + position.y);
 					// Positions are snapped to whole units. Mathf.Round sends a .5 value to the
 					// even neighbour, so 2.5 becomes 2 and 3.5 becomes 4.
-					float row = Mathf.Round(subCube.transform.position.y);
-					float column = Mathf.Round(subCube.transform.position.x);
+					float row = Mathf.Round(position.y);
+					float column = Mathf.Round(position.x);
 					// Adds one to the count for this (y, x) cell. Two sub-cubes lined up along z
 					// give that cell a 2.
 					yx[(int)row, (int)column]++;
-					float depth = Mathf.Round(subCube.transform.position.z);
+					float depth = Mathf.Round(position.z);
 					// Adds one to the count for this (y, z) cell in the side view.
 					yz[(int)row, (int)depth]++;
 				}
